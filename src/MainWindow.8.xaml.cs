@@ -126,6 +126,268 @@ namespace WindowsUniversalDebloater
         public static string sadvancedrunoutputtitle = "Run Output"; // must be defined before any ApplyAccessibilityScale is done (i.e. not inside constructor)
         public static string saddchosenothingmessage = "You did not select any preset or checkboxes"; // must be defined before any ApplyAccessibilityScale is done (i.e. not inside constructor)
         public static string saddclosebtn = "Close"; // must be defined before any ApplyAccessibilityScale is done (i.e. not inside constructor)
+
+        /// <summary>
+        ///  Names for the other files that ChangeVariablesBasedOnCurrentOS and the Version menu
+        ///  switch: accessibility scales, EZ buttons, Advanced script and presets, Fine Tuning data
+        ///  and presets, languages list and UI text
+        ///</summary>
+        public static string accessibilityScalesTXTFilenameWin10 = "ConfigWin10\\accessibilityscales.txt";
+        public static string accessibilityScalesTXTFilenameWin11 = "ConfigWin11\\accessibilityscales.txt";
+        public static string accessibilityScalesTXTFilename = "Config\\accessibilityscales.txt";
+
+        public static string fileNameEZDButtonsTxtWin10 = "ConfigWin10\\ezdebloater\\buttons.txt";
+        public static string fileNameEZDButtonsTxtWin11 = "ConfigWin11\\ezdebloater\\buttons.txt";
+        public static string fileNameEZDButtonsTxt = "Config\\ezdebloater\\buttons.txt";
+
+        public static string fileNameADDTxtWin10 = "ConfigWin10\\advanceddebloater\\advanceddebloater.txt";
+        public static string fileNameADDTxtWin11 = "ConfigWin11\\advanceddebloater\\advanceddebloater.txt";
+        public static string fileNameADDTxt = "Config\\advanceddebloater\\advanceddebloater.txt";
+
+        public static string fileNameADDDesktopPresetTxtWin10 = "ConfigWin10\\advanceddebloater\\desktoppreset.txt";
+        public static string fileNameADDDesktopPresetTxtWin11 = "ConfigWin11\\advanceddebloater\\desktoppreset.txt";
+        public static string fileNameADDDesktopPresetTxt = "Config\\advanceddebloater\\desktoppreset.txt";
+
+        public static string fileNameADDLaptopPresetTxtWin10 = "ConfigWin10\\advanceddebloater\\laptoppreset.txt";
+        public static string fileNameADDLaptopPresetTxtWin11 = "ConfigWin11\\advanceddebloater\\laptoppreset.txt";
+        public static string fileNameADDLaptopPresetTxt = "Config\\advanceddebloater\\laptoppreset.txt";
+
+        public static string fileNameADDMinimalPresetTxtWin10 = "ConfigWin10\\advanceddebloater\\minimalpreset.txt";
+        public static string fileNameADDMinimalPresetTxtWin11 = "ConfigWin11\\advanceddebloater\\minimalpreset.txt";
+        public static string fileNameADDMinimalPresetTxt = "Config\\advanceddebloater\\minimalpreset.txt";
+
+        public static string fileNameADDVMPresetTxtWin10 = "ConfigWin10\\advanceddebloater\\vmpreset.txt";
+        public static string fileNameADDVMPresetTxtWin11 = "ConfigWin11\\advanceddebloater\\vmpreset.txt";
+        public static string fileNameADDVMPresetTxt = "Config\\advanceddebloater\\vmpreset.txt";
+
+        public static string fileNameFTDDataTxtWin10 = "ConfigWin10\\finetuningdebloater\\data.txt";
+        public static string fileNameFTDDataTxtWin11 = "ConfigWin11\\finetuningdebloater\\data.txt";
+        public static string fileNameFTDDataTxt = "Config\\finetuningdebloater\\data.txt";
+
+        public static string fileNameFTDDebloatPresetTxtWin10 = "ConfigWin10\\finetuningdebloater\\debloatpreset.txt";
+        public static string fileNameFTDDebloatPresetTxtWin11 = "ConfigWin11\\finetuningdebloater\\debloatpreset.txt";
+        public static string fileNameFTDDebloatPresetTxt = "Config\\finetuningdebloater\\debloatpreset.txt";
+
+        public static string filenameFTDDefaultPresetTxtWin10 = "ConfigWin10\\finetuningdebloater\\defaultpreset.txt";
+        public static string filenameFTDDefaultPresetTxtWin11 = "ConfigWin11\\finetuningdebloater\\defaultpreset.txt";
+        public static string filenameFTDDefaultPresetTxt = "Config\\finetuningdebloater\\defaultpreset.txt";
+
+        public static string fileNameLocalizationsTxtWin10 = "LocalizationsWin10\\localizations.txt";
+        public static string fileNameLocalizationsTxtWin11 = "LocalizationsWin11\\localizations.txt";
+        public static string fileNameLocalizationsTxt = "Localizations\\localizations.txt";
+
+        public static string fileNameFTDTT_ENWin10 = "LocalizationsWin10\\finetuningdebloater\\ftdtooltips_en.txt";
+        public static string fileNameFTDTT_ENWin11 = "LocalizationsWin11\\finetuningdebloater\\ftdtooltips_en.txt";
+        public static string fileNameFTDTT_EN = "Localizations\\finetuningdebloater\\ftdtooltips_en.txt";
+
+        public static string fileNameUIWin10 = "LocalizationsWin10\\ui\\ui_en.txt";
+        public static string fileNameUIWin11 = "LocalizationsWin11\\ui\\ui_en.txt";
+        public static string fileNameUI = "Localizations\\ui\\ui_en.txt";
+
+        // "" until a file is chosen in a Save dialog; Save then writes there without asking.
+        public static string fileNamePS1 = "";
+        public static string fileNameRbtnTxt = "";
+
+        /// <summary>
+        ///  UI texts: English defaults, replaced by ChangeUILanguage from the UI file of the current language
+        ///</summary>
+        public static string swindowtitle = "Windows Universal Debloater";
+        public static string sversionmenu = "Windows Version";
+        public static string soptionsmenu = "Options";
+        public static string sopenmenuitem = "Open Selection File";
+        public static string sopenps1menuitem = "Open PS1 File";
+        public static string sdebloatpresetmenuitem = "Debloat Preset";
+        public static string swindowsdefaultpresetmenuitem = "Windows Default Preset";
+        public static string soppositemenuitem = "Select Opposite";
+        public static string sclearallmenuitem = "Clear All";
+        public static string smodemenu = "Mode";
+        public static string snormalmenuitem = "Normal";
+        public static string seditmenuitem = "Edit";
+        public static string slanguagemenu = "Language";
+        public static string sthememenu = "Theme";
+        public static string sdarkmenuitem = "Dark";
+        public static string slightmenuitem = "Light";
+        public static string saccessibilitymenu = "Accessibility";
+        public static string sscaledownmenuitem = "Scale Down";
+        public static string sscalemenuitem = "Scale";
+        public static string sscaleupmenuitem = "Scale Up";
+        public static string sdonatemenu = "Donate";
+        public static string sezdebloatertabtbk = "EZ Debloater";
+        public static string sadvanceddebloatertabtbk = "Advanced Debloater";
+        public static string sezdebloatertbk = "Click a button to see a summary of its script";
+        public static string sezdscriptscrollbarstbk = "Script";
+        public static string sezdrunscriptbtn = "Run Script";
+        public static string sezdoutputtbk = "Output";
+        public static string sezdclearbtn = "Clear";
+        public static string sthirdpartytab = "3rd Party Programs";
+        public static string sbrowsersthirdpartytab = "Browsers";
+        public static string scommunicationsthirdpartytab = "Communications";
+        public static string sdevelopmentthirdpartytab = "Development";
+        public static string sdocumentthirdpartytab = "Document";
+        public static string sgamesthirdpartytab = "Games";
+        public static string smicrosofttoolsthirdpartytab = "Microsoft Tools";
+        public static string smultimediatoolsthirdpartytab = "Multimedia Tools";
+        public static string sprotoolsthirdpartytab = "Pro Tools";
+        public static string sutilitiesthirdpartytab = "Utilities";
+        public static string swindowsapptab = "Windows Apps";
+        public static string sprivacytelemetrytab = "Privacy & Telemetry";
+        public static string suipersonalizationtab = "UI & Personalization";
+        public static string sonedrivetab = "OneDrive";
+        public static string ssystemtab = "System";
+        public static string sstartmenutab = "Start Menu";
+        public static string suwpappstab = "UWP Apps";
+        public static string sgamingtab = "Gaming";
+        public static string sdefendersecuritytab = "Defender & Security";
+        public static string scontextmenutab = "Context Menu";
+        public static string sothertab = "Other";
+        public static string soutputtab = "Output";
+        public static string sftdoutputpowershellbtn = "Output PowerShell";
+        public static string sftdsaveasbtn = "Save As";
+        public static string sftdoutputradiobuttonsbtn = "Output Selections";
+        public static string sftdrbtnsavebtn = "Save Selections";
+        public static string sftdrbtnsaveasbtn = "Save Selections As";
+        public static string sftdrunpowershellbtn = "Run PowerShell";
+        public static string swelcomemessage = "Welcome to Windows Universal Debloater";
+        public static string sftdoutputmessage = "Output: create, save or run the PowerShell script";
+        public static string sftdothermessage = "Choose the options to change";
+        public static string seditmodemessage = "Edit mode";
+        public static string snormalmodemessage = "Normal mode";
+        public static string scurrentos = "Installed Windows:";
+        public static string sselectedos = "Selected Windows:";
+        public static string swinosdoesnotmatchmessage = "The selected Windows version does not match the installed one.";
+        public static string sftdrbtnselectionfileloadmessage = "Selection file loaded:";
+        public static string sftdrbtnselectionfileloadnotcompmessage = "is not a compatible selection file.";
+        public static string sftdselectionfilenotfoundmessage = "selection file not found.";
+        public static string sftdrbtnoutputmessage = "Selections written to the output box.";
+        public static string sftdrbtnfilecreatemessage = "Selection file created:";
+        public static string sftdrbtnsavedchangesmessage = "Selection file saved:";
+        public static string sftdps1rbtnselectionfileloadmessage = "PS1 file loaded:";
+        public static string sftdps1rbtnselectionfileloadnotcompmessage = "is not a compatible PS1 file.";
+        public static string sftdps1rbtnoutputmessage = "PowerShell script written to the output box.";
+        public static string sftdps1rbtnfilecreatemessage = "PS1 file created:";
+        public static string sftdps1rbtnsavedchangesmessage = "PS1 file saved:";
+        public static string sftdoppositemessage = "Opposite options selected.";
+        public static string sftdclearallmessage = "All selections cleared.";
+        public static string sftddebloatpreset = "Debloat preset loaded.";
+        public static string sftddefaultpreset = "Windows default preset loaded.";
+        public static string sezdbtnpressedlongwaitmessage = "Running this can take a long time:";
+        public static string sezdbtnpressedmessage = "Selected:";
+        public static string sfiledoesnotexistmessage = "file does not exist!";
+        public static string srequiredfilesarenotfoundmessage = "Required files are not found.";
+        public static string sezdsummaryofscriptmessage = "Summary of the script:";
+        public static string serroruitxtmessage = "Error in the UI text file: ";
+        public static string serrorscriptmessage = "Error while running the script: ";
+        public static string sftdemptytboxmessage = "The output box is empty or holds a selection list, not a PowerShell script.";
+        public static string sftdsearchbtn = "Search";
+        public static string sftdsearchtbk = "Search the 3rd party programs";
+        public static string sftdsearchradiobuttontbk = "Radio buttons found:";
+        public static string sftdclearbtn = "Clear";
+        public static string sftdmainsearchtbk = "Search all options";
+        public static string sadvanceddebloatertbk = "Tick the tweaks to apply, or pick a preset";
+        public static string sadddesktoppresetbtn = "Desktop Preset";
+        public static string saddlaptoppresetbtn = "Laptop Preset";
+        public static string saddminimalpresetbtn = "Minimal Preset";
+        public static string saddvmpresetbtn = "VM Preset";
+        public static string saddundoalltbk = "Undo all changes:";
+        public static string saddundoallbtn = "Undo All";
+        public static string saddrunscripttbk = "Run the ticked tweaks:";
+        public static string saddrunscriptbtn = "Run Script";
+        public static string saddstatusbarmessage = "Tick tweaks or pick a preset, then run the script";
+        public static string saddundoallmessageboxmessage = "Undo all the essential tweaks?";
+        public static string saddundoallmessageboxcaption = "Undo All";
+        public static string saddrunscriptmessageboxmessage = "Run the ticked tweaks?";
+        public static string saddrunscriptmessageboxcaption = "Run Script";
+        public static string sfinetuningdebloatertabtbk = "Fine Tuning Debloater";
+
+        /// <summary>
+        ///  Program state
+        ///</summary>
+        public static string modeProgramState = "normal"; // normal or edit
+        public static string searchUsedPreviously = ""; // main or third once a search has run
+        public static string sScaleSelected = "";
+        public static string functionNameReadEdit = "";
+        public static string globalEZDFunctionNameString = "";
+        public static string globalEZDScriptHolder = "";
+        public static string globalEZDSummarizedScriptHolder = "";
+        public static string scriptADD = "";
+        public static string addGetEntireAdvancedScriptFromUpdatedCheckboxesMemory = "";
+        public static bool boolOpenMenuSelectFileCompatible = false;
+        public static double stdRbtnWidth = 250;
+        public static double stdRbtnHeight = 30;
+
+        /// <summary>
+        ///  Texts of the files read; "" until a file is read
+        ///</summary>
+        public static string stringADD = "";
+        public static string stringADDChkContent = "";
+        public static string stringADDPreset = "";
+        public static string stringADDToolTips = "";
+        public static string stringEZD = "";
+        public static string stringEZDBtnContent = "";
+        public static string stringEZDToolTips = "";
+        public static string stringFTDData = "";
+        public static string stringFTDFunctions = "";
+        public static string stringFTDRbtnContent = "";
+        public static string stringFTDSelect = "";
+        public static string stringFTDToolTips = "";
+        public static string stringLocalizations = "";
+        public static string stringUI = "";
+
+        /// <summary>
+        ///  Lists and dictionaries built from those texts; they start empty
+        ///</summary>
+        public static Dictionary<string, string> dictADDWriteOutput = new Dictionary<string, string>();
+        public static Dictionary<string, List<string>> dictStringListStringADDScript = new Dictionary<string, List<string>>();
+        public static Dictionary<string, List<string>> dictStringListStringEZDScript = new Dictionary<string, List<string>>();
+        public static Dictionary<string, string> dictStringStringADDChkContent = new Dictionary<string, string>();
+        public static Dictionary<string, string> dictStringStringADDToolTips = new Dictionary<string, string>();
+        public static Dictionary<string, string> dictStringStringEZDBtnContent = new Dictionary<string, string>();
+        public static Dictionary<string, string> dictStringStringEZDToolTips = new Dictionary<string, string>();
+        public static Dictionary<string, string> dictStringStringFTDRbtnContent = new Dictionary<string, string>();
+        public static Dictionary<string, string> dictStringStringUI = new Dictionary<string, string>();
+        public static List<Button> listBtnsEZD = new List<Button>();
+        public static List<CheckBox> listChksADD = new List<CheckBox>();
+        public static List<string> listLangCodes = new List<string>();
+        public static List<MenuItem> listMenuItemAS = new List<MenuItem>();
+        public static List<RadioButton> listRbtnsFTD = new List<RadioButton>();
+        public static List<string> listStringADDCboxChecked = new List<string>();
+        public static List<string> listStringADDPreset = new List<string>();
+        public static List<string> listStringADDToolTips = new List<string>();
+        public static List<string> listStringEZDHeaderFooterScript = new List<string>();
+        public static List<string> listStringUI = new List<string>();
+        public static List<WDLanguage> listWDLanguage = new List<WDLanguage>();
+        public static List<string> lstStrLocalizations = new List<string>();
+
+        /// <summary>
+        ///  Fine Tuning debloater tab: one section a category tab. FindString marks the section in the
+        ///  data, tooltip and selection files, FindString2 is its header in a PS1 file
+        ///</summary>
+        internal static Section browsersthirdSec = new Section("<#browsersthird#>", "", new List<string>(), "", new List<string>(), "", new List<string>(), new Dictionary<string, string>(), new List<RadioButton>(), "# Browsers 3rd Party Programs");
+        internal static Section communicationsthirdSec = new Section("<#communicationsthird#>", "", new List<string>(), "", new List<string>(), "", new List<string>(), new Dictionary<string, string>(), new List<RadioButton>(), "# Communications 3rd Party Programs");
+        internal static Section developmentthirdSec = new Section("<#developmentthird#>", "", new List<string>(), "", new List<string>(), "", new List<string>(), new Dictionary<string, string>(), new List<RadioButton>(), "# Development 3rd Party Programs");
+        internal static Section documentthirdSec = new Section("<#documentthird#>", "", new List<string>(), "", new List<string>(), "", new List<string>(), new Dictionary<string, string>(), new List<RadioButton>(), "# Document 3rd Party Programs");
+        internal static Section gamesthirdSec = new Section("<#gamesthird#>", "", new List<string>(), "", new List<string>(), "", new List<string>(), new Dictionary<string, string>(), new List<RadioButton>(), "# Games 3rd Party Programs");
+        internal static Section microsofttoolsthirdSec = new Section("<#microsofttoolsthird#>", "", new List<string>(), "", new List<string>(), "", new List<string>(), new Dictionary<string, string>(), new List<RadioButton>(), "# Microsoft Tools 3rd Party Programs");
+        internal static Section multimediatoolsthirdSec = new Section("<#multimediatoolsthird#>", "", new List<string>(), "", new List<string>(), "", new List<string>(), new Dictionary<string, string>(), new List<RadioButton>(), "# Multimedia Tools 3rd Party Programs");
+        internal static Section protoolsthirdSec = new Section("<#protoolsthird#>", "", new List<string>(), "", new List<string>(), "", new List<string>(), new Dictionary<string, string>(), new List<RadioButton>(), "# Pro Tools 3rd Party Programs");
+        internal static Section utilitiesthirdSec = new Section("<#utilitiesthird#>", "", new List<string>(), "", new List<string>(), "", new List<string>(), new Dictionary<string, string>(), new List<RadioButton>(), "# Utilities 3rd Party Programs");
+        internal static Section windowsAppsSec = new Section("<#windowsapps#>", "", new List<string>(), "", new List<string>(), "", new List<string>(), new Dictionary<string, string>(), new List<RadioButton>(), "# Windows Apps");
+        internal static Section privacytelemetrySec = new Section("<#privacytelemetry#>", "", new List<string>(), "", new List<string>(), "", new List<string>(), new Dictionary<string, string>(), new List<RadioButton>(), "# Privacy & Telemetry");
+        internal static Section uipersonSec = new Section("<#uiperson#>", "", new List<string>(), "", new List<string>(), "", new List<string>(), new Dictionary<string, string>(), new List<RadioButton>(), "# UI & Personalization");
+        internal static Section onedriveSec = new Section("<#onedrive#>", "", new List<string>(), "", new List<string>(), "", new List<string>(), new Dictionary<string, string>(), new List<RadioButton>(), "# OneDrive");
+        internal static Section systemSec = new Section("<#system#>", "", new List<string>(), "", new List<string>(), "", new List<string>(), new Dictionary<string, string>(), new List<RadioButton>(), "# System");
+        internal static Section startmenuSec = new Section("<#startmenu#>", "", new List<string>(), "", new List<string>(), "", new List<string>(), new Dictionary<string, string>(), new List<RadioButton>(), "# Start menu");
+        internal static Section uwpappsSec = new Section("<#uwpapps#>", "", new List<string>(), "", new List<string>(), "", new List<string>(), new Dictionary<string, string>(), new List<RadioButton>(), "# UWP Apps");
+        internal static Section gamingSec = new Section("<#gaming#>", "", new List<string>(), "", new List<string>(), "", new List<string>(), new Dictionary<string, string>(), new List<RadioButton>(), "# Gaming");
+        internal static Section defendersecuritySec = new Section("<#defendersecurity#>", "", new List<string>(), "", new List<string>(), "", new List<string>(), new Dictionary<string, string>(), new List<RadioButton>(), "# Defender & Security");
+        internal static Section contextmenuSec = new Section("<#contextmenu#>", "", new List<string>(), "", new List<string>(), "", new List<string>(), new Dictionary<string, string>(), new List<RadioButton>(), "# Context menu");
+        internal static Section otherSec = new Section("<#other#>", "", new List<string>(), "", new List<string>(), "", new List<string>(), new Dictionary<string, string>(), new List<RadioButton>(), "# Other");
+        // The section markers, which the radio button names file may hold between its records.
+        public static List<string> listStringFTDSectionComments = new List<string> { browsersthirdSec.FindString, communicationsthirdSec.FindString,
+            developmentthirdSec.FindString, documentthirdSec.FindString, gamesthirdSec.FindString, microsofttoolsthirdSec.FindString,
+            multimediatoolsthirdSec.FindString, protoolsthirdSec.FindString, utilitiesthirdSec.FindString, windowsAppsSec.FindString,
+            privacytelemetrySec.FindString, uipersonSec.FindString, onedriveSec.FindString, systemSec.FindString, startmenuSec.FindString,
+            uwpappsSec.FindString, gamingSec.FindString, defendersecuritySec.FindString, contextmenuSec.FindString, otherSec.FindString, "<#end#>" };
         
         #endregion
 

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Management.Automation;
+using System.Reflection;
 using System.Windows.Controls;
 using System.Windows;
 
@@ -459,6 +461,212 @@ namespace WindowsUniversalDebloater
                     rbt.ToolTip = "";
                     rbt.ToolTip = toolTip;
                 }
+            }
+        }
+
+        /// <summary>
+        /// File.Exists returns false for a missing file and for a null, empty or invalid path.
+        /// </summary>
+        public bool CheckFileExists(string strFileName)
+        {
+            return System.IO.File.Exists(strFileName);
+        }
+
+        /// <summary>
+        /// sKey names one of the UI string fields. Its current text, then sExtra when one is given,
+        /// goes to the status bar. An empty or unknown key gives no text.
+        /// </summary>
+        public void OutputStatusBarMessage(string sExtra, string sKey)
+        {
+            string sMessage = typeof(MainWindow).GetField(sKey, BindingFlags.Public | BindingFlags.Static)?.GetValue(null) as string ?? "";
+            tbkStatus.Text = sExtra == "" ? sMessage : sMessage + " " + sExtra;
+        }
+
+        /// <summary>
+        /// The installed and the selected Windows version, each after a line break. Callers drop
+        /// the first one.
+        /// </summary>
+        public string OutputCurrentAndSelectedOS()
+        {
+            return "\n" + scurrentos + " " + windowsOSVersion + "\n" + sselectedos + " " + userSelectedOSVersion;
+        }
+
+        /// <summary>
+        /// Scripts are run only when the Windows version selected in the menu is the installed one.
+        /// </summary>
+        public bool SameUserSelectedAndInstalledWindowsVersionGo()
+        {
+            return userSelectedOSVersion == windowsOSVersion;
+        }
+
+        /// <summary>
+        /// Only "dark" gives the dark templates, as for the status bar.
+        /// </summary>
+        public void FTDChangeRbtnsThemeToCurrentSetting()
+        {
+            if (themeSettingDarkLight == "dark")
+            {
+                FTDChangeRbtnsToDark();
+            }
+            else
+            {
+                FTDChangeRbtnsToLight();
+            }
+        }
+
+        /// <summary>
+        /// Rows of two, as the builders lay them out: the left radio button sky blue, the right
+        /// one powder blue.
+        /// </summary>
+        public void FTDRecolorListRbtns(List<RadioButton> listRbtns, string theme)
+        {
+            FTDRecolorRowsOfRbtns(listRbtns, theme, 2);
+        }
+
+        /// <summary>
+        /// Rows of three, where only the middle radio button is powder blue.
+        /// </summary>
+        public void FTDRecolorListRbtns3Options(List<RadioButton> listRbtns, string theme)
+        {
+            FTDRecolorRowsOfRbtns(listRbtns, theme, 3);
+        }
+
+        /// <summary>
+        /// The buttons of a section are listed row by row, so the index gives the place in the row.
+        /// Templates: styleRbtn + LightMode or DarkMode + SkyBlue or PowderBlue.
+        /// </summary>
+        private void FTDRecolorRowsOfRbtns(List<RadioButton> listRbtns, string theme, int rbtnsInRow)
+        {
+            string mode = theme == "dark" ? "DarkMode" : "LightMode";
+            for (int i = 0; i < listRbtns.Count; i++)
+            {
+                string colour = i % rbtnsInRow == 1 ? "PowderBlue" : "SkyBlue";
+                listRbtns[i].Template = (ControlTemplate)FindResource("styleRbtn" + mode + colour);
+            }
+        }
+
+        public void FTDUncheckListRbtns(List<RadioButton> listRbtns)
+        {
+            foreach (RadioButton rbtn in listRbtns)
+            {
+                rbtn.IsChecked = false;
+            }
+        }
+
+        /// <summary>
+        /// In each row of two the other option is checked, and the row's radio group unchecks the
+        /// first. A row with nothing checked stays so.
+        /// </summary>
+        public void FTDSelectOppositeRbtns(List<RadioButton> listRbtns)
+        {
+            for (int i = 0; i + 1 < listRbtns.Count; i += 2)
+            {
+                if (listRbtns[i].IsChecked == true)
+                {
+                    listRbtns[i + 1].IsChecked = true;
+                    listRbtns[i + 1].DataContext = false;
+                }
+                else if (listRbtns[i + 1].IsChecked == true)
+                {
+                    listRbtns[i].IsChecked = true;
+                    listRbtns[i].DataContext = false;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Checks every radio button whose Uid is in its section's SelectList. Nothing is
+        /// unchecked.
+        /// </summary>
+        public void FTDCheckAllRbtnsWithSelectList()
+        {
+            foreach (Section section in FTDAllSections())
+            {
+                List<string> listSelected = section.SelectList.Select(item => item.Trim()).ToList();
+                foreach (RadioButton rbtn in section.RadioButtons)
+                {
+                    if (listSelected.Contains(rbtn.Uid))
+                    {
+                        rbtn.IsChecked = true;
+                        // Checked set the flag. Cleared, the next click on the button unchecks it.
+                        rbtn.DataContext = false;
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// The Uids of the checked radio buttons are kept in each section's SelectList, because the
+        /// buttons themselves are thrown away by a rebuild.
+        /// </summary>
+        public void FTDOutputRbtnsToTempMemory()
+        {
+            foreach (Section section in FTDAllSections())
+            {
+                section.SelectList = section.RadioButtons.Where(rbtn => rbtn.IsChecked == true).Select(rbtn => rbtn.Uid).ToList();
+            }
+        }
+
+        public void FTDOpenCurrentRbtnSelectionsFromTempMemory()
+        {
+            FTDCheckAllRbtnsWithSelectList();
+        }
+
+        public void FTDClearAllStackPanels()
+        {
+            foreach (StackPanel sectionStackPanel in new List<StackPanel> { spBrowsersThird, spCommunicationsThird, spDevelopmentThird,
+                spDocumentThird, spGamesThird, spMicrosoftToolsThird, spMultimediaToolsThird, spProToolsThird, spUtilitiesThird,
+                spWindowsApps, spPrivacyTelemetry, spUIPersonalization, spOneDrive, spSystem, spStartMenu, spUWPApps, spGaming,
+                spDefenderSecurity, spContextMenu, spOther })
+            {
+                sectionStackPanel.Children.Clear();
+            }
+        }
+
+        /// <summary>
+        /// Empties the sections' radio button lists, which the builders only append to.
+        /// </summary>
+        public void FTDClearAllRbtns()
+        {
+            foreach (Section section in FTDAllSections())
+            {
+                section.RadioButtons.Clear();
+            }
+        }
+
+        /// <summary>
+        /// Every section, in the order of the tabs and the files.
+        /// </summary>
+        private List<Section> FTDAllSections()
+        {
+            return new List<Section> { browsersthirdSec, communicationsthirdSec, developmentthirdSec, documentthirdSec, gamesthirdSec,
+                microsofttoolsthirdSec, multimediatoolsthirdSec, protoolsthirdSec, utilitiesthirdSec, windowsAppsSec, privacytelemetrySec,
+                uipersonSec, onedriveSec, systemSec, startmenuSec, uwpappsSec, gamingSec, defendersecuritySec, contextmenuSec, otherSec };
+        }
+
+        /// <summary>
+        /// Checked comes before Click. The flag in DataContext tells Rbtn_Clicked that this click
+        /// checked the button.
+        /// </summary>
+        public void Rbtn_Checked(object sender, RoutedEventArgs e)
+        {
+            ((RadioButton)sender).DataContext = true;
+        }
+
+        /// <summary>
+        /// A click on a radio button that was already checked unchecks it, so a row can be left
+        /// with no choice.
+        /// </summary>
+        public void Rbtn_Clicked(object sender, RoutedEventArgs e)
+        {
+            RadioButton rbtn = (RadioButton)sender;
+            if ((bool)rbtn.DataContext)
+            {
+                rbtn.DataContext = false;
+            }
+            else
+            {
+                rbtn.IsChecked = false;
             }
         }
     }

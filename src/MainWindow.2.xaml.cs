@@ -152,6 +152,32 @@ namespace WindowsUniversalDebloater
             }
         }
 
+        private void MakeAccessibilityMenu()
+        {
+            if (CheckFileExists(accessibilityScalesTXTFilename))
+            {
+                // One scale a line: its percentage and the pixels added to the window height before
+                // scaling, e.g. "125,0". The header ends in " 125%", the form
+                // TranslateAccessibilityMenuItems reads back.
+                foreach (string line in System.IO.File.ReadAllLines(accessibilityScalesTXTFilename))
+                {
+                    string[] scaleFields = line.Split(',');
+                    WDAccessibilityScale scale = new WDAccessibilityScale(scaleFields[0].Trim(), scaleFields[1].Trim());
+                    MenuItem menuitem = new MenuItem();
+                    menuitem.Header = sscalemenuitem + " " + scale.Header + "%";
+                    menuitem.DataContext = scale;
+                    menuitem.Click += scale.AccessibilityScaleFunction;
+
+                    accessibilitymenu.Items.Add(menuitem);
+                    listMenuItemAS.Add(menuitem);
+                }
+            }
+            else
+            {
+                ModernWpf.MessageBox.Show(accessibilityScalesTXTFilename + " " + sfiledoesnotexistmessage); //file does not exist
+            }
+        }
+
         public void FTDOpenPS1Menu_Click(Object sender, RoutedEventArgs e)
         {
             var openps1menu = new OpenFileDialog();

@@ -24,7 +24,7 @@ namespace WindowsUniversalDebloater
     public partial class MainWindow : Window
     {
         #region variables
-        public static string windowsOSVersion = "win10"; // win10 or win11 this is only temporarely
+        public static string windowsOSVersion = System.Environment.OSVersion.Version.Build >= 22000 ? "win11" : "win10"; // Windows 11 still reports version 10, from build 22000 on
         public static string userSelectedOSVersion = ""; // win10 or win11
         public static WDAccessibilityScale currentWDAccessibilityScale = new WDAccessibilityScale();
         public static string osLang = "en"; // must be defined before any ApplyAccessibilityScale is done (i.e. not inside constructor)

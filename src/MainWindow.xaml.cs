@@ -23,6 +23,25 @@ namespace WindowsUniversalDebloater
             InitializeComponent();
             // Assigned after InitializeComponent, so XAML loading still sees the previous value.
             mW = this;
+            // Start-up: the paths of the installed Windows, the languages and their menu, the
+            // accessibility scales, then the three tabs and every text through the version menu.
+            ChangeVariablesBasedOnCurrentOS();
+            OpenLocalizationsFile();
+            MakeListForLocalizations();
+            MakeListWDLanguageAndListLangCodes();
+            GetLanguageAndSetCurrentWDLanguageDefaultEN();
+            MakeLanguageMenu();
+            MakeAccessibilityMenu();
+            if (windowsOSVersion == "win11")
+            {
+                Win11Menu_Click(this, new RoutedEventArgs());
+            }
+            else
+            {
+                Win10Menu_Click(this, new RoutedEventArgs());
+            }
+            // Also gives the current scale the header that the Mode menu reads.
+            SetCurrentSSWAccessibilityScaleTo100();
         }
     }
 }

@@ -24,7 +24,7 @@ namespace WindowsUniversalDebloater
         private string srechangessavedmessage = MainWindow.sftdrechangessavedmessage;
         private string srefilenotexist = MainWindow.sftdrefilenotexist;
         private string srefunctionnotfound = MainWindow.sftdrefunctionnotfound;
-        private string functionsFileName = MainWindow.fileNameFTDFunctionsTxt;
+        private string functionsFileName = MainWindow.fileNameADDTxt;
         private string stooltiptranslation = MainWindow.stooltiptranslation;
         private string scheckboxnameenglish = MainWindow.scheckboxnameenglish;
         private string scheckboxnametranslation = MainWindow.scheckboxnametranslation;

@@ -675,9 +675,8 @@ namespace WindowsUniversalDebloater
 
         private void DonateMenu_Click(object sender, EventArgs e)
         {
-            // On .NET Framework, Process.Start goes through the shell by default, so the address
-            // opens in the default browser.
-            Process.Start("https://maker.example/donate/");
+            // Through the shell, so the address opens in the default browser.
+            Process.Start(new ProcessStartInfo("https://maker.example/donate/") { UseShellExecute = true });
         }
 
         public void FTDChangeRbtnsToDark()

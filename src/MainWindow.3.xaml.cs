@@ -168,7 +168,7 @@ namespace WindowsUniversalDebloater
 
 
 					// The status bar is updated only after every section has been parsed.
-					OutputStatusBarMessage(filenameSelect, "srbtnselectionfileloadmessage");
+					OutputStatusBarMessage(filenameSelect, "sftdrbtnselectionfileloadmessage");
 
 				}
 				else

@@ -124,7 +124,7 @@ namespace WindowsUniversalDebloater
                             int IndexOther = FTDReturnFindStringIndexAddStringLength(sLower, otherSec.FindString2);
                             otherSec.SelectString = FTDReturnFirstString(sLower, otherSec.FindString2, ")", IndexOther); ;
 
-                    OutputStatusBarMessage(filenameSelect, "srbtnselectionfileloadmessageps1");
+                    OutputStatusBarMessage(filenameSelect, "sftdps1rbtnselectionfileloadmessage");
                 }
                 else
                 {

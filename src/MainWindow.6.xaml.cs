@@ -299,6 +299,7 @@ namespace WindowsUniversalDebloater
 
                 sezdebloatertabtbk = dictStringStringUI["sezdebloatertabtbk"];
                 sadvanceddebloatertabtbk = dictStringStringUI["sadvanceddebloatertabtbk"];
+                sfinetuningdebloatertabtbk = dictStringStringUI["sfinetuningdebloatertabtbk"];
 
                 sezdebloatertbk = dictStringStringUI["sezdebloatertbk"];
                 sezdscriptscrollbarstbk = dictStringStringUI["sezdscriptscrollbarstbk"];

@@ -60,10 +60,10 @@ namespace WindowsUniversalDebloater
                 // element type in a section throws InvalidCastException.
                 foreach (RadioButton item in browsersthirdSec.RadioButtons)
                 {
-                    // Every radio button in these sections needs a non-null ToolTip, because
-                    // ToString is called on it directly. Matching uses the tooltip text only, not
-                    // the button content.
-                    if (item.ToolTip.ToString().ToLower().Contains(searchString))
+                    // Every radio button in these sections needs the ToolTip object that
+                    // FTDAddToolTipsToRbtns gives it. Matching uses the tooltip text only, not the
+                    // button content.
+                    if (((ToolTip)item.ToolTip).Content.ToString().ToLower().Contains(searchString))
                     {
                         // FindResource throws if "styleRbtnRed" cannot be found from this window.
                         // Replacing the template is the only visual mark on a match, and the clear
@@ -79,7 +79,7 @@ namespace WindowsUniversalDebloater
                 }
                 foreach (RadioButton item in communicationsthirdSec.RadioButtons)
                 {
-                    if (item.ToolTip.ToString().ToLower().Contains(searchString))
+                    if (((ToolTip)item.ToolTip).Content.ToString().ToLower().Contains(searchString))
                     {
                         ControlTemplate ct = (ControlTemplate)FindResource("styleRbtnRed");
                         item.Template = ct;
@@ -90,7 +90,7 @@ namespace WindowsUniversalDebloater
                 }
                 foreach (RadioButton item in developmentthirdSec.RadioButtons)
                 {
-                    if (item.ToolTip.ToString().ToLower().Contains(searchString))
+                    if (((ToolTip)item.ToolTip).Content.ToString().ToLower().Contains(searchString))
                     {
                         ControlTemplate ct = (ControlTemplate)FindResource("styleRbtnRed");
                         item.Template = ct;
@@ -101,7 +101,7 @@ namespace WindowsUniversalDebloater
                 }
                 foreach (RadioButton item in documentthirdSec.RadioButtons)
                 {
-                    if (item.ToolTip.ToString().ToLower().Contains(searchString))
+                    if (((ToolTip)item.ToolTip).Content.ToString().ToLower().Contains(searchString))
                     {
                         ControlTemplate ct = (ControlTemplate)FindResource("styleRbtnRed");
                         item.Template = ct;
@@ -112,7 +112,7 @@ namespace WindowsUniversalDebloater
                 }
                 foreach (RadioButton item in gamesthirdSec.RadioButtons)
                 {
-                    if (item.ToolTip.ToString().ToLower().Contains(searchString))
+                    if (((ToolTip)item.ToolTip).Content.ToString().ToLower().Contains(searchString))
                     {
                         ControlTemplate ct = (ControlTemplate)FindResource("styleRbtnRed");
                         item.Template = ct;
@@ -123,7 +123,7 @@ namespace WindowsUniversalDebloater
                 }
                 foreach (RadioButton item in microsofttoolsthirdSec.RadioButtons)
                 {
-                    if (item.ToolTip.ToString().ToLower().Contains(searchString))
+                    if (((ToolTip)item.ToolTip).Content.ToString().ToLower().Contains(searchString))
                     {
                         ControlTemplate ct = (ControlTemplate)FindResource("styleRbtnRed");
                         item.Template = ct;
@@ -134,7 +134,7 @@ namespace WindowsUniversalDebloater
                 }
                 foreach (RadioButton item in multimediatoolsthirdSec.RadioButtons)
                 {
-                    if (item.ToolTip.ToString().ToLower().Contains(searchString))
+                    if (((ToolTip)item.ToolTip).Content.ToString().ToLower().Contains(searchString))
                     {
                         ControlTemplate ct = (ControlTemplate)FindResource("styleRbtnRed");
                         item.Template = ct;
@@ -145,7 +145,7 @@ namespace WindowsUniversalDebloater
                 }
                 foreach (RadioButton item in protoolsthirdSec.RadioButtons)
                 {
-                    if (item.ToolTip.ToString().ToLower().Contains(searchString))
+                    if (((ToolTip)item.ToolTip).Content.ToString().ToLower().Contains(searchString))
                     {
                         ControlTemplate ct = (ControlTemplate)FindResource("styleRbtnRed");
                         item.Template = ct;
@@ -156,7 +156,7 @@ namespace WindowsUniversalDebloater
                 }
                 foreach (RadioButton item in utilitiesthirdSec.RadioButtons)
                 {
-                    if (item.ToolTip.ToString().ToLower().Contains(searchString))
+                    if (((ToolTip)item.ToolTip).Content.ToString().ToLower().Contains(searchString))
                     {
                         ControlTemplate ct = (ControlTemplate)FindResource("styleRbtnRed");
                         item.Template = ct;
@@ -169,7 +169,7 @@ namespace WindowsUniversalDebloater
                 // third-party parent flag.
                 foreach (RadioButton item in windowsAppsSec.RadioButtons)
                 {
-                    if (item.ToolTip.ToString().ToLower().Contains(searchString))
+                    if (((ToolTip)item.ToolTip).Content.ToString().ToLower().Contains(searchString))
                     {
                         ControlTemplate ct = (ControlTemplate)FindResource("styleRbtnRed");
                         item.Template = ct;
@@ -179,7 +179,7 @@ namespace WindowsUniversalDebloater
                 }
                 foreach (RadioButton item in privacytelemetrySec.RadioButtons)
                 {
-                    if (item.ToolTip.ToString().ToLower().Contains(searchString))
+                    if (((ToolTip)item.ToolTip).Content.ToString().ToLower().Contains(searchString))
                     {
                         ControlTemplate ct = (ControlTemplate)FindResource("styleRbtnRed");
                         item.Template = ct;
@@ -189,7 +189,7 @@ namespace WindowsUniversalDebloater
                 }
                 foreach (RadioButton item in uipersonSec.RadioButtons)
                 {
-                    if (item.ToolTip.ToString().ToLower().Contains(searchString))
+                    if (((ToolTip)item.ToolTip).Content.ToString().ToLower().Contains(searchString))
                     {
                         ControlTemplate ct = (ControlTemplate)FindResource("styleRbtnRed");
                         item.Template = ct;
@@ -199,7 +199,7 @@ namespace WindowsUniversalDebloater
                 }
                 foreach (RadioButton item in onedriveSec.RadioButtons)
                 {
-                    if (item.ToolTip.ToString().ToLower().Contains(searchString))
+                    if (((ToolTip)item.ToolTip).Content.ToString().ToLower().Contains(searchString))
                     {
                         ControlTemplate ct = (ControlTemplate)FindResource("styleRbtnRed");
                         item.Template = ct;
@@ -209,7 +209,7 @@ namespace WindowsUniversalDebloater
                 }
                 foreach (RadioButton item in systemSec.RadioButtons)
                 {
-                    if (item.ToolTip.ToString().ToLower().Contains(searchString))
+                    if (((ToolTip)item.ToolTip).Content.ToString().ToLower().Contains(searchString))
                     {
                         ControlTemplate ct = (ControlTemplate)FindResource("styleRbtnRed");
                         item.Template = ct;
@@ -219,7 +219,7 @@ namespace WindowsUniversalDebloater
                 }
                 foreach (RadioButton item in startmenuSec.RadioButtons)
                 {
-                    if (item.ToolTip.ToString().ToLower().Contains(searchString))
+                    if (((ToolTip)item.ToolTip).Content.ToString().ToLower().Contains(searchString))
                     {
                         ControlTemplate ct = (ControlTemplate)FindResource("styleRbtnRed");
                         item.Template = ct;
@@ -229,7 +229,7 @@ namespace WindowsUniversalDebloater
                 }
                 foreach (RadioButton item in uwpappsSec.RadioButtons)
                 {
-                    if (item.ToolTip.ToString().ToLower().Contains(searchString))
+                    if (((ToolTip)item.ToolTip).Content.ToString().ToLower().Contains(searchString))
                     {
                         ControlTemplate ct = (ControlTemplate)FindResource("styleRbtnRed");
                         item.Template = ct;
@@ -239,7 +239,7 @@ namespace WindowsUniversalDebloater
                 }
                 foreach (RadioButton item in gamingSec.RadioButtons)
                 {
-                    if (item.ToolTip.ToString().ToLower().Contains(searchString))
+                    if (((ToolTip)item.ToolTip).Content.ToString().ToLower().Contains(searchString))
                     {
                         ControlTemplate ct = (ControlTemplate)FindResource("styleRbtnRed");
                         item.Template = ct;
@@ -249,7 +249,7 @@ namespace WindowsUniversalDebloater
                 }
                 foreach (RadioButton item in defendersecuritySec.RadioButtons)
                 {
-                    if (item.ToolTip.ToString().ToLower().Contains(searchString))
+                    if (((ToolTip)item.ToolTip).Content.ToString().ToLower().Contains(searchString))
                     {
                         ControlTemplate ct = (ControlTemplate)FindResource("styleRbtnRed");
                         item.Template = ct;
@@ -259,7 +259,7 @@ namespace WindowsUniversalDebloater
                 }
                 foreach (RadioButton item in contextmenuSec.RadioButtons)
                 {
-                    if (item.ToolTip.ToString().ToLower().Contains(searchString))
+                    if (((ToolTip)item.ToolTip).Content.ToString().ToLower().Contains(searchString))
                     {
                         ControlTemplate ct = (ControlTemplate)FindResource("styleRbtnRed");
                         item.Template = ct;
@@ -269,7 +269,7 @@ namespace WindowsUniversalDebloater
                 }
                 foreach (RadioButton item in otherSec.RadioButtons)
                 {
-                    if (item.ToolTip.ToString().ToLower().Contains(searchString))
+                    if (((ToolTip)item.ToolTip).Content.ToString().ToLower().Contains(searchString))
                     {
                         ControlTemplate ct = (ControlTemplate)FindResource("styleRbtnRed");
                         item.Template = ct;
@@ -461,7 +461,7 @@ namespace WindowsUniversalDebloater
             {
                 foreach (RadioButton item in browsersthirdSec.RadioButtons)
                 {
-                    if (item.ToolTip.ToString().ToLower().Contains(searchString))
+                    if (((ToolTip)item.ToolTip).Content.ToString().ToLower().Contains(searchString))
                     {
                         ControlTemplate ct = (ControlTemplate)FindResource("styleRbtnRed");
                         item.Template = ct;
@@ -471,7 +471,7 @@ namespace WindowsUniversalDebloater
                 }
                 foreach (RadioButton item in communicationsthirdSec.RadioButtons)
                 {
-                    if (item.ToolTip.ToString().ToLower().Contains(searchString))
+                    if (((ToolTip)item.ToolTip).Content.ToString().ToLower().Contains(searchString))
                     {
                         ControlTemplate ct = (ControlTemplate)FindResource("styleRbtnRed");
                         item.Template = ct;
@@ -481,7 +481,7 @@ namespace WindowsUniversalDebloater
                 }
                 foreach (RadioButton item in developmentthirdSec.RadioButtons)
                 {
-                    if (item.ToolTip.ToString().ToLower().Contains(searchString))
+                    if (((ToolTip)item.ToolTip).Content.ToString().ToLower().Contains(searchString))
                     {
                         ControlTemplate ct = (ControlTemplate)FindResource("styleRbtnRed");
                         item.Template = ct;
@@ -491,7 +491,7 @@ namespace WindowsUniversalDebloater
                 }
                 foreach (RadioButton item in documentthirdSec.RadioButtons)
                 {
-                    if (item.ToolTip.ToString().ToLower().Contains(searchString))
+                    if (((ToolTip)item.ToolTip).Content.ToString().ToLower().Contains(searchString))
                     {
                         ControlTemplate ct = (ControlTemplate)FindResource("styleRbtnRed");
                         item.Template = ct;
@@ -501,7 +501,7 @@ namespace WindowsUniversalDebloater
                 }
                 foreach (RadioButton item in gamesthirdSec.RadioButtons)
                 {
-                    if (item.ToolTip.ToString().ToLower().Contains(searchString))
+                    if (((ToolTip)item.ToolTip).Content.ToString().ToLower().Contains(searchString))
                     {
                         ControlTemplate ct = (ControlTemplate)FindResource("styleRbtnRed");
                         item.Template = ct;
@@ -511,7 +511,7 @@ namespace WindowsUniversalDebloater
                 }
                 foreach (RadioButton item in microsofttoolsthirdSec.RadioButtons)
                 {
-                    if (item.ToolTip.ToString().ToLower().Contains(searchString))
+                    if (((ToolTip)item.ToolTip).Content.ToString().ToLower().Contains(searchString))
                     {
                         ControlTemplate ct = (ControlTemplate)FindResource("styleRbtnRed");
                         item.Template = ct;
@@ -521,7 +521,7 @@ namespace WindowsUniversalDebloater
                 }
                 foreach (RadioButton item in multimediatoolsthirdSec.RadioButtons)
                 {
-                    if (item.ToolTip.ToString().ToLower().Contains(searchString))
+                    if (((ToolTip)item.ToolTip).Content.ToString().ToLower().Contains(searchString))
                     {
                         ControlTemplate ct = (ControlTemplate)FindResource("styleRbtnRed");
                         item.Template = ct;
@@ -531,7 +531,7 @@ namespace WindowsUniversalDebloater
                 }
                 foreach (RadioButton item in protoolsthirdSec.RadioButtons)
                 {
-                    if (item.ToolTip.ToString().ToLower().Contains(searchString))
+                    if (((ToolTip)item.ToolTip).Content.ToString().ToLower().Contains(searchString))
                     {
                         ControlTemplate ct = (ControlTemplate)FindResource("styleRbtnRed");
                         item.Template = ct;
@@ -541,7 +541,7 @@ namespace WindowsUniversalDebloater
                 }
                 foreach (RadioButton item in utilitiesthirdSec.RadioButtons)
                 {
-                    if (item.ToolTip.ToString().ToLower().Contains(searchString))
+                    if (((ToolTip)item.ToolTip).Content.ToString().ToLower().Contains(searchString))
                     {
                         ControlTemplate ct = (ControlTemplate)FindResource("styleRbtnRed");
                         item.Template = ct;

@@ -575,8 +575,10 @@ namespace WindowsUniversalDebloater
 
             versionmenu = new MenuItem();
             win10menuitem = new MenuItem();
+            win10menuitem.Header = "Windows 10";
             win10menuitem.Click += Win10Menu_Click;
             win11menuitem = new MenuItem();
+            win11menuitem.Header = "Windows 11";
             win11menuitem.Click += Win11Menu_Click;
             versionmenu.Items.Add(win10menuitem);
             versionmenu.Items.Add(win11menuitem);
@@ -644,6 +646,8 @@ namespace WindowsUniversalDebloater
 
             // EZ debloater tab
             ezdebloatertabitem = new TabItem();
+            // TabControl_SelectionChanged picks the status message by these names.
+            ezdebloatertabitem.Name = "ezdebloatertabitem";
             ezdebloatertabtbk = new TextBlock();
             ezStackPanel = new DockPanel();
             SetupTab(ezdebloatertabitem, ezdebloatertabtbk, ezStackPanel);
@@ -708,6 +712,7 @@ namespace WindowsUniversalDebloater
 
             // Advanced debloater tab
             advanceddebloatertabitem = new TabItem();
+            advanceddebloatertabitem.Name = "advanceddebloatertabitem";
             advanceddebloatertabtbk = new TextBlock();
             StackPanel addPanel = new StackPanel();
             SetupTab(advanceddebloatertabitem, advanceddebloatertabtbk, Scrollable(addPanel));
@@ -752,6 +757,7 @@ namespace WindowsUniversalDebloater
 
             // Fine Tuning debloater tab
             finetuningtabitem = new TabItem();
+            finetuningtabitem.Name = "finetuningtabitem";
             finetuningdebloatertabtbk = new TextBlock();
             Tabs2 = new TabControl();
             SetupTab(finetuningtabitem, finetuningdebloatertabtbk, Tabs2);
@@ -929,6 +935,7 @@ namespace WindowsUniversalDebloater
 
             // fine tuning output tab
             outputtabitem = new TabItem();
+            outputtabitem.Name = "outputtabitem";
             outputtabtbk = new TextBlock();
             Grid outputGrid = new Grid();
             SetupTab(outputtabitem, outputtabtbk, outputGrid);

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Diagnostics.Eventing.Reader;
 using System.IO.Pipes;
 using System.Management.Automation;
@@ -383,11 +384,7 @@ namespace WindowsUniversalDebloater
         internal static Section contextmenuSec = new Section("<#contextmenu#>", "", new List<string>(), "", new List<string>(), "", new List<string>(), new Dictionary<string, string>(), new List<RadioButton>(), "# Context menu");
         internal static Section otherSec = new Section("<#other#>", "", new List<string>(), "", new List<string>(), "", new List<string>(), new Dictionary<string, string>(), new List<RadioButton>(), "# Other");
         // The section markers, which the radio button names file may hold between its records.
-        public static List<string> listStringFTDSectionComments = new List<string> { browsersthirdSec.FindString, communicationsthirdSec.FindString,
-            developmentthirdSec.FindString, documentthirdSec.FindString, gamesthirdSec.FindString, microsofttoolsthirdSec.FindString,
-            multimediatoolsthirdSec.FindString, protoolsthirdSec.FindString, utilitiesthirdSec.FindString, windowsAppsSec.FindString,
-            privacytelemetrySec.FindString, uipersonSec.FindString, onedriveSec.FindString, systemSec.FindString, startmenuSec.FindString,
-            uwpappsSec.FindString, gamingSec.FindString, defendersecuritySec.FindString, contextmenuSec.FindString, otherSec.FindString, "<#end#>" };
+        public static List<string> listStringFTDSectionComments = FTDAllSections().Select(section => section.FindString).Append("<#end#>").ToList();
         
         #endregion
 

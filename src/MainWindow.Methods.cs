@@ -637,7 +637,7 @@ namespace WindowsUniversalDebloater
         /// <summary>
         /// Every section, in the order of the tabs and the files.
         /// </summary>
-        private List<Section> FTDAllSections()
+        private static List<Section> FTDAllSections()
         {
             return new List<Section> { browsersthirdSec, communicationsthirdSec, developmentthirdSec, documentthirdSec, gamesthirdSec,
                 microsofttoolsthirdSec, multimediatoolsthirdSec, protoolsthirdSec, utilitiesthirdSec, windowsAppsSec, privacytelemetrySec,

@@ -290,6 +290,10 @@ namespace WindowsUniversalDebloater
                         };
                         rbtn.Name = sectionListString[count];
                         rbtn.Uid = sectionListString[count];
+                        rbtn.Checked += Rbtn_Checked;
+                        rbtn.Click += Rbtn_Clicked;
+                        var myValue = false;
+                        rbtn.DataContext = myValue;
 
                         // The button name uses only the text before the first space, so "Foo Bar"
                         // gives "btnFoo". Text without a space is used whole.

@@ -678,14 +678,15 @@ namespace WindowsUniversalDebloater
             {
                 AcceptsReturn = true,
                 TextWrapping = TextWrapping.Wrap,
-                VerticalScrollBarVisibility = ScrollBarVisibility.Auto
+                VerticalScrollBarVisibility = ScrollBarVisibility.Auto,
+                IsReadOnly = true
             };
             AddGridRow(gezdebloaterrightside, ezdTboxInput, new GridLength(1, GridUnitType.Star));
 
             gezdebloaterreadeditrunbuttons = new Grid();
-            ezdreadbtn = new Button();
+            ezdreadbtn = new Button { Visibility = Visibility.Hidden };
             ezdreadbtn.Click += EZDReadButton;
-            ezdeditbtn = new Button();
+            ezdeditbtn = new Button { Visibility = Visibility.Hidden };
             ezdeditbtn.Click += EZDEditButton;
             ezdtunscriptbtn = new Button();
             ezdtunscriptbtn.Click += EZDRunScript_Click;

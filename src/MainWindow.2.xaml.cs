@@ -97,10 +97,9 @@ namespace WindowsUniversalDebloater
             {
                 WDLanguage lang = new WDLanguage(lstStrLocalizations[i].Trim(), lstStrLocalizations[i + 1].Trim(), lstStrLocalizations[i + 2].Trim(), lstStrLocalizations[i + 3].Trim(), lstStrLocalizations[i + 4].Trim(), lstStrLocalizations[i + 5].Trim());
                 listWDLanguage.Add(lang);
-                // The code is stored as read, without Trim, unlike the trimmed values given to
-                // WDLanguage. The Contains check against the OS code therefore compares exact
-                // text.
-                listLangCodes.Add(lstStrLocalizations[i + 1]);
+                // The code is trimmed like the values given to WDLanguage, so the Contains check
+                // against the OS code ignores spaces and line breaks around the commas.
+                listLangCodes.Add(lstStrLocalizations[i + 1].Trim());
             }
         }
 

@@ -12,9 +12,9 @@ namespace WindowsUniversalDebloater
     public partial class MainWindow : Window
     {
 		/// <summary>
-		/// Reads a selection file and, if it holds all twenty section markers plus "&lt;#end#&gt;",
-		/// stores each section's text in that section's SelectString. It returns
-		/// boolOpenMenuSelectFileCompatible, which only the two branches that find the file set.
+		/// Reads a selection file and, if it holds all twenty section markers plus "&lt;#end#&gt;"
+		/// in the order of the sections, stores each section's text in that section's SelectString. It returns
+		/// boolOpenMenuSelectFileCompatible, which a missing file sets to false.
 		/// </summary>
 		public bool FTDOpenSelectFileAndReturnIfCompatible(string filenameSelect)
 		{
@@ -116,9 +116,10 @@ namespace WindowsUniversalDebloater
 					Count += 1;
 				}
 
-				// Every section's SelectString is replaced only when all markers are found. An
-				// incompatible file leaves the previous selection in place.
-				if (Count == noOfCounts)
+				// Every section's SelectString is replaced only when all markers are found, in the
+				// order of the sections. An incompatible file leaves the previous selection in place.
+				List<int> markerIndexes = listStringFTDSectionComments.Select(marker => cleanedStringFTDSelect.IndexOf(marker)).ToList();
+				if (Count == noOfCounts && markerIndexes.SequenceEqual(markerIndexes.OrderBy(markerIndex => markerIndex)))
 				{
 					boolOpenMenuSelectFileCompatible = true;
 
@@ -181,6 +182,7 @@ namespace WindowsUniversalDebloater
 			}
 			else
 			{
+				boolOpenMenuSelectFileCompatible = false;
 				string sSelectFileNotExist = filenameSelect + sftdselectionfilenotfoundmessage;
 				ModernWpf.MessageBox.Show(sSelectFileNotExist);
 			}

@@ -57,7 +57,9 @@ namespace WindowsUniversalDebloater
                 // for the last section exists.
                 if (sLower.IndexOf(")") != -1) { iSectionCountTracker++; };
 
-                if (iSectionCountTracker == iMatchingSectionCount)
+                // The headers and the ")" must also stand in the order of the sections.
+                List<int> headerIndexes = FTDAllSections().Select(section => sLower.IndexOf(section.FindString2)).Append(sLower.IndexOf(")")).ToList();
+                if (iSectionCountTracker == iMatchingSectionCount && headerIndexes.SequenceEqual(headerIndexes.OrderBy(headerIndex => headerIndex)))
                 {
                     boolOpenMenuSelectFileCompatible = true;
 
@@ -134,6 +136,7 @@ namespace WindowsUniversalDebloater
             }
             else
             {
+                boolOpenMenuSelectFileCompatible = false;
                 string sShowGUI = filenameSelect + " " + sftdselectionfilenotfoundmessage;
                 ModernWpf.MessageBox.Show(sShowGUI);
             }
@@ -481,16 +484,18 @@ namespace WindowsUniversalDebloater
                     string footerFunction = listStringEZDHeaderFooterScript[listStringEZDHeaderFooterScript.Count - 1].Substring(listStringEZDHeaderFooterScript[listStringEZDHeaderFooterScript.Count - 1].IndexOf(@"""") + 1,
                               listStringEZDHeaderFooterScript[listStringEZDHeaderFooterScript.Count - 1].LastIndexOf(@"""") - listStringEZDHeaderFooterScript[listStringEZDHeaderFooterScript.Count - 1].IndexOf(@"""") - 1);
                     eztbOutput.Text += footerFunction;
-
-                    // EZDCreateDictScriptToRun appends to both collections and skips keys already
-                    // present, so they are reset after a run to keep the next run from reusing old
-                    // groups.
-                    listStringEZDHeaderFooterScript = new List<string>();
-                    dictStringListStringEZDScript = new Dictionary<string, List<string>>();
                 }
                 catch (Exception execp)
                 {
                     eztbOutput.Text = eztbOutput.Text + "\r\n" + serrorscriptmessage + "\r\n" + execp.Message;
+                }
+                finally
+                {
+                    // EZDCreateDictScriptToRun appends to both collections and skips keys already
+                    // present, so they are reset after every run, a failed one too, to keep the
+                    // next run from reusing old groups.
+                    listStringEZDHeaderFooterScript = new List<string>();
+                    dictStringListStringEZDScript = new Dictionary<string, List<string>>();
                 }
 
                 #endregion // Modified Try Catch
@@ -594,7 +599,7 @@ namespace WindowsUniversalDebloater
         public string EZDRunScript(string scriptText)
         {
             // A new runspace per call, so nothing carries over between calls.
-            Runspace runspace = RunspaceFactory.CreateRunspace();
+            using Runspace runspace = RunspaceFactory.CreateRunspace();
             runspace.Open();
             Pipeline pipeline = runspace.CreatePipeline();
             pipeline.Commands.AddScript(scriptText);
@@ -759,6 +764,7 @@ namespace WindowsUniversalDebloater
             }
             else
             {
+                stringADDPreset = "";
                 string stringShowGUI = presetFile + " " + sfiledoesnotexistmessage;
                 ModernWpf.MessageBox.Show(stringShowGUI);
             }

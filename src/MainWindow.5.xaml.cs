@@ -396,8 +396,10 @@ namespace WindowsUniversalDebloater
 			// EZDebloater - ToolTips-Button Names
 			currentTranslatedToolTipsPathAndFilenameEZD = ezdToolTipsFilename;
 			currentTranslatedButtonNamesPathAndFilenameEZD = ezdButtonNamesFilename;
-			EZDAddTTBasedOnFileName(ezdToolTipsFilename);
+			// Names are applied before tooltips because each tooltip is built from the button's
+			// Content at that moment.
 			EZDChangeBtnContentsBasedOnFileName(ezdButtonNamesFilename);
+			EZDAddTTBasedOnFileName(ezdToolTipsFilename);
 
 			// AdvancedDebloater - ToolTips-CheckBox Names
 			currentTranslatedToolTipsPathAndFilenameADD = addToolTipsFileName;
@@ -542,13 +544,21 @@ namespace WindowsUniversalDebloater
 		public void EZDChangeBCBasedOnLang()
 		{
 			string currentFolderLocalizations = "Localizations\\";
-			// This folder is chosen from windowsOSVersion alone; userSelectedOSVersion is not read
-			// here.
+			// The detected Windows version sets the folder first, and a user selection then
+			// overrides it, as for the tooltips.
 			if (windowsOSVersion == "win10")
 			{
 				currentFolderLocalizations = "LocalizationsWin10\\";
 			}
 			else if (windowsOSVersion == "win11")
+			{
+				currentFolderLocalizations = "LocalizationsWin11\\";
+			}
+			if (userSelectedOSVersion == "win10")
+			{
+				currentFolderLocalizations = "LocalizationsWin10\\";
+			}
+			else if (userSelectedOSVersion == "win11")
 			{
 				currentFolderLocalizations = "LocalizationsWin11\\";
 			}
@@ -650,7 +660,7 @@ namespace WindowsUniversalDebloater
 				listEZD = strEZDTts.Split(';').ToList();
 				for (int i = 0; i < listEZD.Count() - 1; i += 2)
 				{
-					if (!dictStringStringEZDToolTips.ContainsKey(listEZD[i]))
+					if (!dictStringStringEZDToolTips.ContainsKey(listEZD[i].Trim()))
 					{
 						dictStringStringEZDToolTips.Add(listEZD[i].Trim(), listEZD[i + 1].Trim());
 					}

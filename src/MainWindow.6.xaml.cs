@@ -27,8 +27,8 @@ namespace WindowsUniversalDebloater
             for (int i = 0; i < listStringADDToolTips.Count() - 1; i = i + 2)
             {
                 // A key already present is skipped, so the first pair for a key keeps its text.
-                // The test uses the key as read, while the stored key is trimmed.
-                if (!dictStringStringADDToolTips.ContainsKey(listStringADDToolTips[i]))
+                // Keys are trimmed both when tested and when stored.
+                if (!dictStringStringADDToolTips.ContainsKey(listStringADDToolTips[i].Trim()))
                 {
                     dictStringStringADDToolTips.Add(listStringADDToolTips[i].Trim(), listStringADDToolTips[i + 1].Trim());
                 }

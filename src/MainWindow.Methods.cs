@@ -287,7 +287,7 @@ namespace WindowsUniversalDebloater
                     // resolves against that same directory. Change both together.
                     System.IO.File.WriteAllText(powershellFileName, textToWrite);
 
-                    var runScript = new System.Diagnostics.Process();
+                    using var runScript = new System.Diagnostics.Process();
                     runScript.StartInfo.FileName = "C:\\Windows\\system32\\WindowsPowerShell\\v1.0\\powershell.exe";
                     // This execution policy only covers the powershell.exe session started here.
                     runScript.StartInfo.Arguments = @"-executionpolicy unrestricted ./" + powershellFileName;
@@ -361,8 +361,7 @@ namespace WindowsUniversalDebloater
         }
 
         /// <summary>
-        /// Tooltips are reset to an empty string on the radio buttons of the third-party program
-        /// sections.
+        /// Tooltips are reset to an empty string on the radio buttons of every section.
         /// </summary>
         public void FTDClearToolTipsToAllRbtns()
         {
@@ -391,8 +390,7 @@ namespace WindowsUniversalDebloater
             lstRbts.Add(contextmenuSec.RadioButtons);
             lstRbts.Add(otherSec.RadioButtons);
 
-            // Only lstRbtsmmThird is looped over here.
-            foreach (var lstOfRbts in lstRbtsmmThird)
+            foreach (var lstOfRbts in lstRbtsmmThird.Concat(lstRbts))
             {
                 foreach (var rbt in lstOfRbts)
                 {

@@ -212,8 +212,8 @@ namespace WindowsUniversalDebloater
             FinalStringEnglish += sJustFunctionName + ";" + this.tooltipEnglishTbox.Text + ";";
             FinalStringEnglish += sToolTipEnglishBottom;
 
-            // If the file was missing or the key was not found at load, Top and Bottom are still
-            // empty, and this write leaves only this one entry in the file.
+            // If the file was missing at load, Top and Bottom are still empty, and this write
+            // creates it holding only this one entry.
             System.IO.File.WriteAllText(this.englishToolTipsPathAndFilename, FinalStringEnglish);
             //Save Checkbox Names
             string FinalStringEnglishCheckbox = "";
@@ -254,7 +254,7 @@ namespace WindowsUniversalDebloater
         /// <summary>
         /// This splits each file around the key's line: Top is everything before the key, and
         /// Bottom runs from the next "\n" on. A missing key makes Substring(0, -1) throw, the
-        /// exception is shown, and the holder stays empty.
+        /// exception is shown, the holder stays empty and Top keeps the whole file.
         /// </summary>
         public void LoadToolTips()
         {
@@ -262,26 +262,27 @@ namespace WindowsUniversalDebloater
             if (CheckFileExists(this.englishToolTipsPathAndFilename))
             {
                 string sResult = "";
-                sResult = System.IO.File.ReadAllText(englishToolTipsPathAndFilename);
+                sResult = MainWindow.ReadAllTextEndingInNewLine(englishToolTipsPathAndFilename);
 
                 try
                 {
-                    // IndexOf takes the first occurrence anywhere in the file. The key must not
-                    // appear earlier, for example as the start of another key or inside another
-                    // entry's text.
-                    sToolTipEnglishTop = sResult.Substring(0, sResult.IndexOf(sJustFunctionName));
+                    // The key is looked for where a line starts, followed by ';'. A key that is
+                    // not in the file makes the Substring below throw and leaves the whole file
+                    // as Top, so SaveButton adds the entry after the others.
+                    sToolTipEnglishTop = sResult;
+                    sToolTipEnglishTop = sResult.Substring(0, MainWindow.IndexOfRecord(sResult, sJustFunctionName));
                     if (sToolTipEnglishTop.Length != 0)
                     {
-                        if (sResult.IndexOf("\n", sResult.IndexOf(sJustFunctionName) + 1) != -1)
+                        if (sResult.IndexOf("\n", MainWindow.IndexOfRecord(sResult, sJustFunctionName) + 1) != -1)
                         {
                             // Example: for the line "bb;Some tip;\n" this takes ";Some tip;", then
                             // drops everything up to the first ';' to give "Some tip;".
-                            sToolTipEnglishFunctionHolder = sResult.Substring((sResult.IndexOf(sJustFunctionName)) + sJustFunctionName.Length, sResult.IndexOf("\n", sResult.IndexOf(sJustFunctionName) + 1) - (sResult.IndexOf(sJustFunctionName) + sJustFunctionName.Length));
+                            sToolTipEnglishFunctionHolder = sResult.Substring((MainWindow.IndexOfRecord(sResult, sJustFunctionName)) + sJustFunctionName.Length, sResult.IndexOf("\n", MainWindow.IndexOfRecord(sResult, sJustFunctionName) + 1) - (MainWindow.IndexOfRecord(sResult, sJustFunctionName) + sJustFunctionName.Length));
                             sToolTipEnglishFunctionHolder = sToolTipEnglishFunctionHolder.Substring(sToolTipEnglishFunctionHolder.IndexOf(";") + 1);
                         }
                         else
                         {
-                            sToolTipEnglishFunctionHolder = sResult.Substring((sResult.IndexOf(sJustFunctionName)) + sJustFunctionName.Length);
+                            sToolTipEnglishFunctionHolder = sResult.Substring((MainWindow.IndexOfRecord(sResult, sJustFunctionName)) + sJustFunctionName.Length);
                             sToolTipEnglishFunctionHolder = sToolTipEnglishFunctionHolder.Substring(sToolTipEnglishFunctionHolder.IndexOf(";") + 1);
 
                         }
@@ -290,7 +291,7 @@ namespace WindowsUniversalDebloater
                     {
                         // When the key is at the very start of the file, this takes the text from
                         // the first ';' to the first "\n".
-                        sToolTipEnglishFunctionHolder = sResult.Substring(sResult.IndexOf(";", sResult.IndexOf(sJustFunctionName) + 1), sResult.IndexOf("\n", sResult.IndexOf(sJustFunctionName) + 1) - sResult.IndexOf(";"));
+                        sToolTipEnglishFunctionHolder = sResult.Substring(sResult.IndexOf(";", MainWindow.IndexOfRecord(sResult, sJustFunctionName) + 1), sResult.IndexOf("\n", MainWindow.IndexOfRecord(sResult, sJustFunctionName) + 1) - sResult.IndexOf(";"));
                     }
 
                     if (sToolTipEnglishFunctionHolder.IndexOf(";") != -1)
@@ -300,11 +301,11 @@ namespace WindowsUniversalDebloater
                         sToolTipEnglishFunctionHolder = sToolTipEnglishFunctionHolder.Replace(";", "");
                     }
 
-                    if (sResult.IndexOf("\n", sResult.IndexOf(sJustFunctionName) + 1) != -1)
+                    if (sResult.IndexOf("\n", MainWindow.IndexOfRecord(sResult, sJustFunctionName) + 1) != -1)
                     {
                         // Bottom starts at the newline that ends the key's line, so that separator
-                        // is kept. On the last line, Bottom stays "".
-                        sToolTipEnglishBottom = sResult.Substring(sResult.IndexOf("\n", sResult.IndexOf(sJustFunctionName) + 1));
+                        // is kept. The file is read ending in a newline, so the last line has one.
+                        sToolTipEnglishBottom = sResult.Substring(sResult.IndexOf("\n", MainWindow.IndexOfRecord(sResult, sJustFunctionName) + 1));
                     }
                     else
                     {
@@ -335,29 +336,30 @@ namespace WindowsUniversalDebloater
             if (CheckFileExists(currentTranslatedToolTipsPathAndFilename) && MainWindow.osLang != "en")
             {
                 string sResult = "";
-                sResult = System.IO.File.ReadAllText(currentTranslatedToolTipsPathAndFilename);
+                sResult = MainWindow.ReadAllTextEndingInNewLine(currentTranslatedToolTipsPathAndFilename);
 
                 try
                 {
                     // This parses the translation file the same way as the English file above.
-                    sToolTipTranslateTop = sResult.Substring(0, sResult.IndexOf(sJustFunctionName));
+                    sToolTipTranslateTop = sResult;
+                    sToolTipTranslateTop = sResult.Substring(0, MainWindow.IndexOfRecord(sResult, sJustFunctionName));
                     if (sToolTipTranslateTop.Length != 0)
                     {
-                        if (sResult.IndexOf("\n", sResult.IndexOf(sJustFunctionName) + 1) != -1)
+                        if (sResult.IndexOf("\n", MainWindow.IndexOfRecord(sResult, sJustFunctionName) + 1) != -1)
                         {
-                            sToolTipTranslateFunctionHolder = sResult.Substring((sResult.IndexOf(sJustFunctionName)) + sJustFunctionName.Length, sResult.IndexOf("\n", sResult.IndexOf(sJustFunctionName) + 1) - (sResult.IndexOf(sJustFunctionName) + sJustFunctionName.Length));
+                            sToolTipTranslateFunctionHolder = sResult.Substring((MainWindow.IndexOfRecord(sResult, sJustFunctionName)) + sJustFunctionName.Length, sResult.IndexOf("\n", MainWindow.IndexOfRecord(sResult, sJustFunctionName) + 1) - (MainWindow.IndexOfRecord(sResult, sJustFunctionName) + sJustFunctionName.Length));
                             sToolTipTranslateFunctionHolder = sToolTipTranslateFunctionHolder.Substring(sToolTipTranslateFunctionHolder.IndexOf(";") + 1);
                         }
                         else
                         {
-                            sToolTipTranslateFunctionHolder = sResult.Substring((sResult.IndexOf(sJustFunctionName)) + sJustFunctionName.Length);
+                            sToolTipTranslateFunctionHolder = sResult.Substring((MainWindow.IndexOfRecord(sResult, sJustFunctionName)) + sJustFunctionName.Length);
                             sToolTipTranslateFunctionHolder = sToolTipTranslateFunctionHolder.Substring(sToolTipTranslateFunctionHolder.IndexOf(";") + 1);
 
                         }
                     }
                     else
                     {
-                        sToolTipTranslateFunctionHolder = sResult.Substring(sResult.IndexOf(";", sResult.IndexOf(sJustFunctionName) + 1), sResult.IndexOf("\n", sResult.IndexOf(sJustFunctionName) + 1) - sResult.IndexOf(";"));
+                        sToolTipTranslateFunctionHolder = sResult.Substring(sResult.IndexOf(";", MainWindow.IndexOfRecord(sResult, sJustFunctionName) + 1), sResult.IndexOf("\n", MainWindow.IndexOfRecord(sResult, sJustFunctionName) + 1) - sResult.IndexOf(";"));
                     }
 
                     if (sToolTipTranslateFunctionHolder.IndexOf(";") != -1)
@@ -365,9 +367,9 @@ namespace WindowsUniversalDebloater
                         sToolTipTranslateFunctionHolder = sToolTipTranslateFunctionHolder.Replace(";", "");
                     }
 
-                    if (sResult.IndexOf("\n", sResult.IndexOf(sJustFunctionName) + 1) != -1)
+                    if (sResult.IndexOf("\n", MainWindow.IndexOfRecord(sResult, sJustFunctionName) + 1) != -1)
                     {
-                        sToolTipTranslateBottom = sResult.Substring(sResult.IndexOf("\n", sResult.IndexOf(sJustFunctionName) + 1));
+                        sToolTipTranslateBottom = sResult.Substring(sResult.IndexOf("\n", MainWindow.IndexOfRecord(sResult, sJustFunctionName) + 1));
                     }
                     else
                     {
@@ -408,30 +410,32 @@ namespace WindowsUniversalDebloater
             if (CheckFileExists(englishCheckboxNamesPathAndFilename))
             {
                 string sResult = "";
-                sResult = System.IO.File.ReadAllText(englishCheckboxNamesPathAndFilename);
+                sResult = MainWindow.ReadAllTextEndingInNewLine(englishCheckboxNamesPathAndFilename);
 
                 try
                 {
-                    sButtonContentEnglishTop = sResult.Substring(0, sResult.IndexOf(sJustFunctionName));
+                    // As for the tooltips, a missing key leaves the whole file as Top.
+                    sButtonContentEnglishTop = sResult;
+                    sButtonContentEnglishTop = sResult.Substring(0, MainWindow.IndexOfRecord(sResult, sJustFunctionName));
                     if (sButtonContentEnglishTop.Length == 0)
                     {
-                        sButtonContentEnglishFunctionHolder = sResult.Substring(sResult.IndexOf(";", sResult.IndexOf(sJustFunctionName) + 1), sResult.IndexOf("\n", sResult.IndexOf(sJustFunctionName) + 1) - sResult.IndexOf(";"));
+                        sButtonContentEnglishFunctionHolder = sResult.Substring(sResult.IndexOf(";", MainWindow.IndexOfRecord(sResult, sJustFunctionName) + 1), sResult.IndexOf("\n", MainWindow.IndexOfRecord(sResult, sJustFunctionName) + 1) - sResult.IndexOf(";"));
                         sButtonContentEnglishFunctionHolder = sButtonContentEnglishFunctionHolder.Substring(sButtonContentEnglishFunctionHolder.IndexOf(";") + 1);
                     }
                     else
                     {
-                        if (sResult.IndexOf("\n", sResult.IndexOf(sJustFunctionName) + 1) > -1)
+                        if (sResult.IndexOf("\n", MainWindow.IndexOfRecord(sResult, sJustFunctionName) + 1) > -1)
                         {
                             // This takes the whole line from the previous "\n" to the next one,
                             // trimmed (for example "bb;Name;"), then keeps the text after the
                             // first ';' ("Name;").
-                            sButtonContentEnglishFunctionHolder = sResult.Substring(sResult.LastIndexOf("\n", sResult.IndexOf(sJustFunctionName)), sResult.IndexOf("\n", sResult.IndexOf(sJustFunctionName) + 1) - sResult.LastIndexOf("\n", sResult.IndexOf(sJustFunctionName))).Trim();
+                            sButtonContentEnglishFunctionHolder = sResult.Substring(sResult.LastIndexOf("\n", MainWindow.IndexOfRecord(sResult, sJustFunctionName)), sResult.IndexOf("\n", MainWindow.IndexOfRecord(sResult, sJustFunctionName) + 1) - sResult.LastIndexOf("\n", MainWindow.IndexOfRecord(sResult, sJustFunctionName))).Trim();
                             sButtonContentEnglishFunctionHolder = sButtonContentEnglishFunctionHolder.Substring(sButtonContentEnglishFunctionHolder.IndexOf(";") + 1);
                         }
                         else
                         {
                             //Last Line
-                            sButtonContentEnglishFunctionHolder = sResult.Substring(sResult.LastIndexOf("\n", sResult.IndexOf(sJustFunctionName)));
+                            sButtonContentEnglishFunctionHolder = sResult.Substring(sResult.LastIndexOf("\n", MainWindow.IndexOfRecord(sResult, sJustFunctionName)));
                             sButtonContentEnglishFunctionHolder = sButtonContentEnglishFunctionHolder.Substring(sButtonContentEnglishFunctionHolder.IndexOf(";") + 1);
                         }
                     }
@@ -443,9 +447,9 @@ namespace WindowsUniversalDebloater
                         sButtonContentEnglishFunctionHolder = sButtonContentEnglishFunctionHolder.Substring(0, sButtonContentEnglishFunctionHolder.IndexOf(";"));
                     }
 
-                    if (sResult.IndexOf("\n", sResult.IndexOf(sJustFunctionName) + 1) > -1)
+                    if (sResult.IndexOf("\n", MainWindow.IndexOfRecord(sResult, sJustFunctionName) + 1) > -1)
                     {
-                        sButtonContentEnglishBottom = sResult.Substring(sResult.IndexOf("\n", sResult.IndexOf(sJustFunctionName) + 1));
+                        sButtonContentEnglishBottom = sResult.Substring(sResult.IndexOf("\n", MainWindow.IndexOfRecord(sResult, sJustFunctionName) + 1));
                     }
                     else
                     {
@@ -477,27 +481,28 @@ namespace WindowsUniversalDebloater
             if (CheckFileExists(currentTranslatedCheckboxNamesPathAndFilename) && MainWindow.osLang != "en")
             {
                 string sResult = "";
-                sResult = System.IO.File.ReadAllText(currentTranslatedCheckboxNamesPathAndFilename);
+                sResult = MainWindow.ReadAllTextEndingInNewLine(currentTranslatedCheckboxNamesPathAndFilename);
 
                 try
                 {
-                    sButtonContentTranslateTop = sResult.Substring(0, sResult.IndexOf(sJustFunctionName));
+                    sButtonContentTranslateTop = sResult;
+                    sButtonContentTranslateTop = sResult.Substring(0, MainWindow.IndexOfRecord(sResult, sJustFunctionName));
                     if (sButtonContentTranslateTop.Length == 0)
                     {
-                        sButtonContentTranslateFunctionHolder = sResult.Substring(sResult.IndexOf(";", sResult.IndexOf(sJustFunctionName) + 1), sResult.IndexOf("\n", sResult.IndexOf(sJustFunctionName) + 1) - sResult.IndexOf(";"));
+                        sButtonContentTranslateFunctionHolder = sResult.Substring(sResult.IndexOf(";", MainWindow.IndexOfRecord(sResult, sJustFunctionName) + 1), sResult.IndexOf("\n", MainWindow.IndexOfRecord(sResult, sJustFunctionName) + 1) - sResult.IndexOf(";"));
                         sButtonContentTranslateFunctionHolder = sButtonContentTranslateFunctionHolder.Substring(sButtonContentTranslateFunctionHolder.IndexOf(";") + 1);
                     }
                     else
                     {
-                        if (sResult.IndexOf("\n", sResult.IndexOf(sJustFunctionName) + 1) > -1)
+                        if (sResult.IndexOf("\n", MainWindow.IndexOfRecord(sResult, sJustFunctionName) + 1) > -1)
                         {
-                            sButtonContentTranslateFunctionHolder = sResult.Substring(sResult.LastIndexOf("\n", sResult.IndexOf(sJustFunctionName)), sResult.IndexOf("\n", sResult.IndexOf(sJustFunctionName) + 1) - sResult.LastIndexOf("\n", sResult.IndexOf(sJustFunctionName))).Trim();
+                            sButtonContentTranslateFunctionHolder = sResult.Substring(sResult.LastIndexOf("\n", MainWindow.IndexOfRecord(sResult, sJustFunctionName)), sResult.IndexOf("\n", MainWindow.IndexOfRecord(sResult, sJustFunctionName) + 1) - sResult.LastIndexOf("\n", MainWindow.IndexOfRecord(sResult, sJustFunctionName))).Trim();
                             sButtonContentTranslateFunctionHolder = sButtonContentTranslateFunctionHolder.Substring(sButtonContentTranslateFunctionHolder.IndexOf(";") + 1);
                         }
                         else
                         {
                             //Last Line
-                            sButtonContentTranslateFunctionHolder = sResult.Substring(sResult.LastIndexOf("\n", sResult.IndexOf(sJustFunctionName)));
+                            sButtonContentTranslateFunctionHolder = sResult.Substring(sResult.LastIndexOf("\n", MainWindow.IndexOfRecord(sResult, sJustFunctionName)));
                             sButtonContentTranslateFunctionHolder = sButtonContentTranslateFunctionHolder.Substring(sButtonContentTranslateFunctionHolder.IndexOf(";") + 1);
                         }
                     }
@@ -507,9 +512,9 @@ namespace WindowsUniversalDebloater
                         sButtonContentTranslateFunctionHolder = sButtonContentTranslateFunctionHolder.Substring(0, sButtonContentTranslateFunctionHolder.IndexOf(";"));
                     }
 
-                    if (sResult.IndexOf("\n", sResult.IndexOf(sJustFunctionName) + 1) > -1)
+                    if (sResult.IndexOf("\n", MainWindow.IndexOfRecord(sResult, sJustFunctionName) + 1) > -1)
                     {
-                        sButtonContentTranslateBottom = sResult.Substring(sResult.IndexOf("\n", sResult.IndexOf(sJustFunctionName) + 1));
+                        sButtonContentTranslateBottom = sResult.Substring(sResult.IndexOf("\n", MainWindow.IndexOfRecord(sResult, sJustFunctionName) + 1));
                     }
                     else
                     {

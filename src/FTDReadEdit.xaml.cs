@@ -223,14 +223,17 @@ namespace WindowsUniversalDebloater
             // Save the function script.
             string sScript = "";
             // topScript and bottomScript surround the edited block to rebuild the whole functions
-            // file. Both stay empty until LoadFunctionScript sets them, and with both empty the
-            // file is written with the script box's text alone.
+            // file. They are whole only when LoadFunctionScript found the block, so the file is
+            // written only then, and not with the script box's text alone.
             sScript += topScript;
             sScript += tboxReadEdit.Text;
             sScript += bottomScript;
             // Only the script goes through RemoveEmptyLines; the tooltip and button files are
             // written as built. WriteAllText replaces each file's whole content.
-            File.WriteAllText(functionsFileName, RemoveEmptyLines(sScript));
+            if (functionHolder != "")
+            {
+                File.WriteAllText(functionsFileName, RemoveEmptyLines(sScript));
+            }
 
             // Save the English tool tips.
             string sReadEditSaveEN = "";
@@ -292,44 +295,44 @@ namespace WindowsUniversalDebloater
             if (CheckFileExists(englishToolTipsPathAndFilename))
             {
                 string extractedToolTips = "";
-                extractedToolTips = File.ReadAllText(englishToolTipsPathAndFilename);
+                extractedToolTips = MainWindow.ReadAllTextEndingInNewLine(englishToolTipsPathAndFilename);
 
                 try
                 {
-                    // Top is everything before the first occurrence of the short name anywhere in
-                    // the file, which can also be inside another entry's name or text. When the
-                    // name is missing, IndexOf gives -1, Substring throws, and the exception is
-                    // shown while the holder stays empty.
-                    sToolTipEnglishTop = extractedToolTips.Substring(0, extractedToolTips.IndexOf(sJustFunctionName));
+                    // Top is everything before the entry, whose short name starts a line and is
+                    // followed by ';'. When the name is missing, IndexOfRecord gives -1,
+                    // Substring throws, and the exception is shown while the holder stays empty
+                    // and Top keeps the whole file, so a save adds the entry after the others.
+                    sToolTipEnglishTop = extractedToolTips;
+                    sToolTipEnglishTop = extractedToolTips.Substring(0, MainWindow.IndexOfRecord(extractedToolTips, sJustFunctionName));
                     if (sToolTipEnglishTop.Length == 0)
                     {
                         // Here the entry is the first in the file, so the first ';' in the file is
                         // the one after the name. For "A;tip one;\r\nB;tip two;" and name A, ';'
-                        // is at 1 and '\n' at 11, giving Substring(1, 10) = ";tip one;\r". With no
-                        // newline after the entry the length goes negative and the exception is
-                        // shown.
-                        sToolTipEnglishFunctionHolder = extractedToolTips.Substring(extractedToolTips.IndexOf(";", extractedToolTips.IndexOf(sJustFunctionName) + 1),
-                                                                                extractedToolTips.IndexOf("\n", extractedToolTips.IndexOf(sJustFunctionName) + 1)
+                        // is at 1 and '\n' at 11, giving Substring(1, 10) = ";tip one;\r". The file
+                        // is read ending in a newline, so an only entry has one after it too.
+                        sToolTipEnglishFunctionHolder = extractedToolTips.Substring(extractedToolTips.IndexOf(";", MainWindow.IndexOfRecord(extractedToolTips, sJustFunctionName) + 1),
+                                                                                extractedToolTips.IndexOf("\n", MainWindow.IndexOfRecord(extractedToolTips, sJustFunctionName) + 1)
                                                                                 - extractedToolTips.IndexOf(";"));
                     }
                     else
                     {
-                        int indexFunction = extractedToolTips.IndexOf("\n", extractedToolTips.IndexOf(sJustFunctionName) + 1);
+                        int indexFunction = extractedToolTips.IndexOf("\n", MainWindow.IndexOfRecord(extractedToolTips, sJustFunctionName) + 1);
                         // -1 means the entry is on the last line with no newline after it.
                         if (indexFunction == -1)
                         {
                             // Everything after the name, then everything after the first ';',
                             // leaving "text;".
-                            sToolTipEnglishFunctionHolder = extractedToolTips.Substring(extractedToolTips.IndexOf(sJustFunctionName) + sJustFunctionName.Length);
+                            sToolTipEnglishFunctionHolder = extractedToolTips.Substring(MainWindow.IndexOfRecord(extractedToolTips, sJustFunctionName) + sJustFunctionName.Length);
                             sToolTipEnglishFunctionHolder = sToolTipEnglishFunctionHolder.Substring(sToolTipEnglishFunctionHolder.IndexOf(";") + 1);
                         }
                         else
                         {
                             // From the end of the name up to the newline, then past the first ';'.
                             // This leaves "text;" plus any '\r', which the Trim below removes.
-                            sToolTipEnglishFunctionHolder = extractedToolTips.Substring(extractedToolTips.IndexOf(sJustFunctionName) + sJustFunctionName.Length,
-                                                                                extractedToolTips.IndexOf("\n", extractedToolTips.IndexOf(sJustFunctionName) + 1)
-                                                                                - (extractedToolTips.IndexOf(sJustFunctionName) + sJustFunctionName.Length));
+                            sToolTipEnglishFunctionHolder = extractedToolTips.Substring(MainWindow.IndexOfRecord(extractedToolTips, sJustFunctionName) + sJustFunctionName.Length,
+                                                                                extractedToolTips.IndexOf("\n", MainWindow.IndexOfRecord(extractedToolTips, sJustFunctionName) + 1)
+                                                                                - (MainWindow.IndexOfRecord(extractedToolTips, sJustFunctionName) + sJustFunctionName.Length));
                             sToolTipEnglishFunctionHolder = sToolTipEnglishFunctionHolder.Substring(sToolTipEnglishFunctionHolder.IndexOf(";") + 1);
 
                         }
@@ -346,10 +349,10 @@ namespace WindowsUniversalDebloater
                     // Bottom starts at the newline itself, so SaveButton's "name;text;" is
                     // followed directly by it. A '\r' before that newline falls into the text and
                     // is trimmed, so a rewritten CRLF line ends with '\n' alone.
-                    int indexPrepareNewInsertEN = extractedToolTips.IndexOf("\n", extractedToolTips.IndexOf(sJustFunctionName) + 1);
+                    int indexPrepareNewInsertEN = extractedToolTips.IndexOf("\n", MainWindow.IndexOfRecord(extractedToolTips, sJustFunctionName) + 1);
                     if (indexPrepareNewInsertEN != -1)
                     {
-                        sToolTipEnglishBottom = extractedToolTips.Substring(extractedToolTips.IndexOf("\n", extractedToolTips.IndexOf(sJustFunctionName) + 1));
+                        sToolTipEnglishBottom = extractedToolTips.Substring(extractedToolTips.IndexOf("\n", MainWindow.IndexOfRecord(extractedToolTips, sJustFunctionName) + 1));
                     }
                     else
                     {
@@ -386,31 +389,32 @@ namespace WindowsUniversalDebloater
             if (CheckFileExists(currentTranslatedToolTipsPathAndFilename) && MainWindow.osLang != "en")
             {
                 string extractedToolTips = "";
-                extractedToolTips = File.ReadAllText(currentTranslatedToolTipsPathAndFilename);
+                extractedToolTips = MainWindow.ReadAllTextEndingInNewLine(currentTranslatedToolTipsPathAndFilename);
 
                 try
                 {
                     // The same parsing and edge cases as the English tooltips above.
-                    sToolTipTranslateTop = extractedToolTips.Substring(0, extractedToolTips.IndexOf(sJustFunctionName));
+                    sToolTipTranslateTop = extractedToolTips;
+                    sToolTipTranslateTop = extractedToolTips.Substring(0, MainWindow.IndexOfRecord(extractedToolTips, sJustFunctionName));
                     if (sToolTipTranslateTop.Length == 0)
                     {
-                        sToolTipTranslateFunctionHolder = extractedToolTips.Substring(extractedToolTips.IndexOf(";", extractedToolTips.IndexOf(sJustFunctionName) + 1),
-                                                                                extractedToolTips.IndexOf("\n", extractedToolTips.IndexOf(sJustFunctionName) + 1)
+                        sToolTipTranslateFunctionHolder = extractedToolTips.Substring(extractedToolTips.IndexOf(";", MainWindow.IndexOfRecord(extractedToolTips, sJustFunctionName) + 1),
+                                                                                extractedToolTips.IndexOf("\n", MainWindow.IndexOfRecord(extractedToolTips, sJustFunctionName) + 1)
                                                                                 - extractedToolTips.IndexOf(";"));
                     }
                     else
                     {
-                        int indexFunction = extractedToolTips.IndexOf("\n", extractedToolTips.IndexOf(sJustFunctionName) + 1);
+                        int indexFunction = extractedToolTips.IndexOf("\n", MainWindow.IndexOfRecord(extractedToolTips, sJustFunctionName) + 1);
                         if (indexFunction == -1)
                         {
-                            sToolTipTranslateFunctionHolder = extractedToolTips.Substring(extractedToolTips.IndexOf(sJustFunctionName) + sJustFunctionName.Length);
+                            sToolTipTranslateFunctionHolder = extractedToolTips.Substring(MainWindow.IndexOfRecord(extractedToolTips, sJustFunctionName) + sJustFunctionName.Length);
                             sToolTipTranslateFunctionHolder = sToolTipTranslateFunctionHolder.Substring(sToolTipTranslateFunctionHolder.IndexOf(";") + 1);
                         }
                         else
                         {
-                            sToolTipTranslateFunctionHolder = extractedToolTips.Substring(extractedToolTips.IndexOf(sJustFunctionName) + sJustFunctionName.Length,
-                                                                                extractedToolTips.IndexOf("\n", extractedToolTips.IndexOf(sJustFunctionName) + 1)
-                                                                                - (extractedToolTips.IndexOf(sJustFunctionName) + sJustFunctionName.Length));
+                            sToolTipTranslateFunctionHolder = extractedToolTips.Substring(MainWindow.IndexOfRecord(extractedToolTips, sJustFunctionName) + sJustFunctionName.Length,
+                                                                                extractedToolTips.IndexOf("\n", MainWindow.IndexOfRecord(extractedToolTips, sJustFunctionName) + 1)
+                                                                                - (MainWindow.IndexOfRecord(extractedToolTips, sJustFunctionName) + sJustFunctionName.Length));
                             sToolTipTranslateFunctionHolder = sToolTipTranslateFunctionHolder.Substring(sToolTipTranslateFunctionHolder.IndexOf(";") + 1);
                         }
 
@@ -421,10 +425,10 @@ namespace WindowsUniversalDebloater
                         sToolTipTranslateFunctionHolder = sToolTipTranslateFunctionHolder.Replace(";", "");
                     }
 
-                    int indexPrepareNewInsertEN = extractedToolTips.IndexOf("\n", extractedToolTips.IndexOf(sJustFunctionName) + 1);
+                    int indexPrepareNewInsertEN = extractedToolTips.IndexOf("\n", MainWindow.IndexOfRecord(extractedToolTips, sJustFunctionName) + 1);
                     if (indexPrepareNewInsertEN != -1)
                     {
-                        sToolTipTranslateBottom = extractedToolTips.Substring(extractedToolTips.IndexOf("\n", extractedToolTips.IndexOf(sJustFunctionName) + 1));
+                        sToolTipTranslateBottom = extractedToolTips.Substring(extractedToolTips.IndexOf("\n", MainWindow.IndexOfRecord(extractedToolTips, sJustFunctionName) + 1));
                     }
                     else
                     {
@@ -467,9 +471,9 @@ namespace WindowsUniversalDebloater
                 // The block runs from the last '#' before the first occurrence of the full
                 // function name to the last '}' before the next "Function" after it, with that '}'
                 // included. With '#' at 100 and that '}' at 480, top is 0..99, the block is
-                // Substring(100, 381), and bottom starts at 480. A later "Function" is needed to
-                // bound the block. Exceptions are swallowed, and any field already set keeps its
-                // value.
+                // Substring(100, 381), and bottom starts at 480. The last function in the file
+                // runs to the file's last '}'. Exceptions are shown, and any field already set
+                // keeps its value.
                 try
                 // Find the function's script.
                 {
@@ -478,27 +482,34 @@ namespace WindowsUniversalDebloater
                                                             (allTextFromFile.LastIndexOf("#",
                                                                 allTextFromFile.IndexOf(functionNameReadEdit))));
 
+                    // Find where the next function starts, or the end of the file after the last one.
+                    int indexNextFunction = allTextFromFile.IndexOf("Function", allTextFromFile.IndexOf(functionNameReadEdit) + 1);
+                    if (indexNextFunction == -1)
+                    {
+                        indexNextFunction = allTextFromFile.Length - 1;
+                    }
+
                     // Cut and store the function's script.
                     functionHolder = allTextFromFile.Substring(allTextFromFile.LastIndexOf("#",
                                                                    allTextFromFile.IndexOf(functionNameReadEdit)),
                                                                        (allTextFromFile.LastIndexOf("}",
-                                                                           allTextFromFile.IndexOf("Function", allTextFromFile.IndexOf(functionNameReadEdit) + 1)) -
+                                                                           indexNextFunction) -
                                                                            (allTextFromFile.LastIndexOf("#",
                                                                                allTextFromFile.IndexOf(functionNameReadEdit)) - 1)));
 
                     // Cut and store the bottom of the script not related to the current function.
                     bottomScript = allTextFromFile.Substring(allTextFromFile.LastIndexOf("}",
-                                                                allTextFromFile.IndexOf("Function",
-                                                                    allTextFromFile.IndexOf(functionNameReadEdit) + 1)));
+                                                                indexNextFunction));
                     // The '}' at the start already ends functionHolder, so dropping it keeps
                     // SaveButton from writing it twice.
                     bottomScript = bottomScript.Substring(1);
                 }
-                catch (Exception)
+                catch (Exception exc)
                 {
+                    System.Windows.MessageBox.Show(exc.ToString());
                 }
 
-                // Because of the empty catch, a parse failure only shows up as the not-found text.
+                // A parse failure leaves the block empty, so it also shows the not-found text.
                 if (functionHolder == "")
                 {
                     tboxReadEdit.Text = srefunctionnotfound;
@@ -525,39 +536,40 @@ namespace WindowsUniversalDebloater
             if (CheckFileExists(englishRadioButtonNamesPathAndFilename))
             {
                 string extractedButtonContents = "";
-                extractedButtonContents = File.ReadAllText(englishRadioButtonNamesPathAndFilename);
+                extractedButtonContents = MainWindow.ReadAllTextEndingInNewLine(englishRadioButtonNamesPathAndFilename);
 
                 try
                 {
-                    // The same first-occurrence lookup and -1 handling as the tooltips.
-                    sButtonContentEnglishTop = extractedButtonContents.Substring(0, extractedButtonContents.IndexOf(sJustFunctionName));
+                    // The same lookup and -1 handling as the tooltips.
+                    sButtonContentEnglishTop = extractedButtonContents;
+                    sButtonContentEnglishTop = extractedButtonContents.Substring(0, MainWindow.IndexOfRecord(extractedButtonContents, sJustFunctionName));
                     if (sButtonContentEnglishTop.Length == 0)
                     {
                         // For the first entry the cut gives ";text;\r" as for the tooltips, and
                         // the next line drops the leading ';'.
-                        sButtonContentEnglishFunctionHolder = extractedButtonContents.Substring(extractedButtonContents.IndexOf(";", extractedButtonContents.IndexOf(sJustFunctionName) + 1),
-                                                                                extractedButtonContents.IndexOf("\n", extractedButtonContents.IndexOf(sJustFunctionName) + 1)
+                        sButtonContentEnglishFunctionHolder = extractedButtonContents.Substring(extractedButtonContents.IndexOf(";", MainWindow.IndexOfRecord(extractedButtonContents, sJustFunctionName) + 1),
+                                                                                extractedButtonContents.IndexOf("\n", MainWindow.IndexOfRecord(extractedButtonContents, sJustFunctionName) + 1)
                                                                                 - extractedButtonContents.IndexOf(";"));
                         sButtonContentEnglishFunctionHolder = sButtonContentEnglishFunctionHolder.Substring(sButtonContentEnglishFunctionHolder.IndexOf(";") + 1);
 
                     }
                     else
                     {
-                        if (extractedButtonContents.IndexOf("\n", extractedButtonContents.IndexOf(sJustFunctionName) + 1) > -1)
+                        if (extractedButtonContents.IndexOf("\n", MainWindow.IndexOfRecord(extractedButtonContents, sJustFunctionName) + 1) > -1)
                         {
                             // The cut runs from the newline before the name to the one after, so
                             // after Trim the first ';' is the one following the name.
                             // "\nB;Label;\r" becomes "B;Label;" and then "Label;".
-                            sButtonContentEnglishFunctionHolder = extractedButtonContents.Substring(extractedButtonContents.LastIndexOf("\n", extractedButtonContents.IndexOf(sJustFunctionName)),
-                                                                                extractedButtonContents.IndexOf("\n", extractedButtonContents.IndexOf(sJustFunctionName) + 1)
-                                                                                - extractedButtonContents.LastIndexOf("\n", extractedButtonContents.IndexOf(sJustFunctionName)));
+                            sButtonContentEnglishFunctionHolder = extractedButtonContents.Substring(extractedButtonContents.LastIndexOf("\n", MainWindow.IndexOfRecord(extractedButtonContents, sJustFunctionName)),
+                                                                                extractedButtonContents.IndexOf("\n", MainWindow.IndexOfRecord(extractedButtonContents, sJustFunctionName) + 1)
+                                                                                - extractedButtonContents.LastIndexOf("\n", MainWindow.IndexOfRecord(extractedButtonContents, sJustFunctionName)));
                             sButtonContentEnglishFunctionHolder = sButtonContentEnglishFunctionHolder.Trim();
                             sButtonContentEnglishFunctionHolder = sButtonContentEnglishFunctionHolder.Substring(sButtonContentEnglishFunctionHolder.IndexOf(";") + 1);
                         }
                         else {
                             // The last line has no newline after it, so the cut runs to the end of
                             // the file.
-                            sButtonContentEnglishFunctionHolder = extractedButtonContents.Substring(extractedButtonContents.LastIndexOf("\n", extractedButtonContents.IndexOf(sJustFunctionName)));
+                            sButtonContentEnglishFunctionHolder = extractedButtonContents.Substring(extractedButtonContents.LastIndexOf("\n", MainWindow.IndexOfRecord(extractedButtonContents, sJustFunctionName)));
                             sButtonContentEnglishFunctionHolder = sButtonContentEnglishFunctionHolder.Substring(sButtonContentEnglishFunctionHolder.IndexOf(";") + 1);
 
                         }
@@ -571,9 +583,9 @@ namespace WindowsUniversalDebloater
                         sButtonContentEnglishFunctionHolder = sButtonContentEnglishFunctionHolder.Substring(0, sButtonContentEnglishFunctionHolder.IndexOf(";"));
                     }
 
-                    if (extractedButtonContents.IndexOf("\n", extractedButtonContents.IndexOf(sJustFunctionName) + 1) > -1)
+                    if (extractedButtonContents.IndexOf("\n", MainWindow.IndexOfRecord(extractedButtonContents, sJustFunctionName) + 1) > -1)
                     {
-                        sButtonContentEnglishBottom = extractedButtonContents.Substring(extractedButtonContents.IndexOf("\n", extractedButtonContents.IndexOf(sJustFunctionName) + 1));
+                        sButtonContentEnglishBottom = extractedButtonContents.Substring(extractedButtonContents.IndexOf("\n", MainWindow.IndexOfRecord(extractedButtonContents, sJustFunctionName) + 1));
                     }
                     else
                     {
@@ -608,33 +620,34 @@ namespace WindowsUniversalDebloater
             if (CheckFileExists(currentTranslatedRadioButtonNamesPathAndFilename) && MainWindow.osLang != "en")
             {
                 string extractedButtonContents = "";
-                extractedButtonContents = File.ReadAllText(currentTranslatedRadioButtonNamesPathAndFilename);
+                extractedButtonContents = MainWindow.ReadAllTextEndingInNewLine(currentTranslatedRadioButtonNamesPathAndFilename);
 
                 try
                 {
                     // The same parsing and edge cases as the English labels above.
-                    sButtonContentTranslateTop = extractedButtonContents.Substring(0, extractedButtonContents.IndexOf(sJustFunctionName));
+                    sButtonContentTranslateTop = extractedButtonContents;
+                    sButtonContentTranslateTop = extractedButtonContents.Substring(0, MainWindow.IndexOfRecord(extractedButtonContents, sJustFunctionName));
                     if (sButtonContentTranslateTop.Length == 0)
                     {
-                        sButtonContentTranslateFunctionHolder = extractedButtonContents.Substring(extractedButtonContents.IndexOf(";", extractedButtonContents.IndexOf(sJustFunctionName) + 1),
-                                                                                extractedButtonContents.IndexOf("\n", extractedButtonContents.IndexOf(sJustFunctionName) + 1)
+                        sButtonContentTranslateFunctionHolder = extractedButtonContents.Substring(extractedButtonContents.IndexOf(";", MainWindow.IndexOfRecord(extractedButtonContents, sJustFunctionName) + 1),
+                                                                                extractedButtonContents.IndexOf("\n", MainWindow.IndexOfRecord(extractedButtonContents, sJustFunctionName) + 1)
                                                                                 - extractedButtonContents.IndexOf(";"));
                         sButtonContentTranslateFunctionHolder = sButtonContentTranslateFunctionHolder.Substring(sButtonContentTranslateFunctionHolder.IndexOf(";") + 1);
 
                     }
                     else
                     {
-                        if (extractedButtonContents.IndexOf("\n", extractedButtonContents.IndexOf(sJustFunctionName) + 1) > -1)
+                        if (extractedButtonContents.IndexOf("\n", MainWindow.IndexOfRecord(extractedButtonContents, sJustFunctionName) + 1) > -1)
                         {
-                            sButtonContentTranslateFunctionHolder = extractedButtonContents.Substring(extractedButtonContents.LastIndexOf("\n", extractedButtonContents.IndexOf(sJustFunctionName)),
-                                                                                extractedButtonContents.IndexOf("\n", extractedButtonContents.IndexOf(sJustFunctionName) + 1)
-                                                                                - extractedButtonContents.LastIndexOf("\n", extractedButtonContents.IndexOf(sJustFunctionName)));
+                            sButtonContentTranslateFunctionHolder = extractedButtonContents.Substring(extractedButtonContents.LastIndexOf("\n", MainWindow.IndexOfRecord(extractedButtonContents, sJustFunctionName)),
+                                                                                extractedButtonContents.IndexOf("\n", MainWindow.IndexOfRecord(extractedButtonContents, sJustFunctionName) + 1)
+                                                                                - extractedButtonContents.LastIndexOf("\n", MainWindow.IndexOfRecord(extractedButtonContents, sJustFunctionName)));
                             sButtonContentTranslateFunctionHolder = sButtonContentTranslateFunctionHolder.Trim();
                             sButtonContentTranslateFunctionHolder = sButtonContentTranslateFunctionHolder.Substring(sButtonContentTranslateFunctionHolder.IndexOf(";") + 1);
                         }
                         else
                         {
-                            sButtonContentTranslateFunctionHolder = extractedButtonContents.Substring(extractedButtonContents.LastIndexOf("\n", extractedButtonContents.IndexOf(sJustFunctionName)));
+                            sButtonContentTranslateFunctionHolder = extractedButtonContents.Substring(extractedButtonContents.LastIndexOf("\n", MainWindow.IndexOfRecord(extractedButtonContents, sJustFunctionName)));
                             sButtonContentTranslateFunctionHolder = sButtonContentTranslateFunctionHolder.Substring(sButtonContentTranslateFunctionHolder.IndexOf(";") + 1);
 
                         }
@@ -645,9 +658,9 @@ namespace WindowsUniversalDebloater
                         sButtonContentTranslateFunctionHolder = sButtonContentTranslateFunctionHolder.Substring(0, sButtonContentTranslateFunctionHolder.IndexOf(";"));
                     }
 
-                    if (extractedButtonContents.IndexOf("\n", extractedButtonContents.IndexOf(sJustFunctionName) + 1) > -1)
+                    if (extractedButtonContents.IndexOf("\n", MainWindow.IndexOfRecord(extractedButtonContents, sJustFunctionName) + 1) > -1)
                     {
-                        sButtonContentTranslateBottom = extractedButtonContents.Substring(extractedButtonContents.IndexOf("\n", extractedButtonContents.IndexOf(sJustFunctionName) + 1));
+                        sButtonContentTranslateBottom = extractedButtonContents.Substring(extractedButtonContents.IndexOf("\n", MainWindow.IndexOfRecord(extractedButtonContents, sJustFunctionName) + 1));
                     }
                     else
                     {

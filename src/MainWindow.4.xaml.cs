@@ -213,6 +213,30 @@ namespace WindowsUniversalDebloater
         }
 
         /// <summary>
+        /// The Read/Edit windows keep one "name;text;" record a line. A file's last record then
+        /// ends in "\n" too, as the cuts around a record expect.
+        /// </summary>
+        public static string ReadAllTextEndingInNewLine(string fileName)
+        {
+            string text = System.IO.File.ReadAllText(fileName);
+            return text.EndsWith('\n') ? text : text + "\n";
+        }
+
+        /// <summary>
+        /// Returns where the record "name;text;" starts, at the start of a line, or -1. A name
+        /// that stands inside another record's name or text is passed over.
+        /// </summary>
+        public static int IndexOfRecord(string text, string name)
+        {
+            if (text.StartsWith(name + ";", StringComparison.Ordinal))
+            {
+                return 0;
+            }
+            int index = text.IndexOf("\n" + name + ";", StringComparison.Ordinal);
+            return index == -1 ? -1 : index + 1;
+        }
+
+        /// <summary>
         /// "Microsoft Edge Browser" gives "Microsoft Edge". Case and punctuation are kept, and null
         /// gives "".
         /// </summary>

@@ -313,11 +313,15 @@ namespace WindowsUniversalDebloater
             StringBuilder fileContent = new StringBuilder();
             // Rebuilds the functions file from the pieces captured at load, with the box text in
             // place of the old body. Save writes in read mode as well as edit mode, and overwrites
-            // each file whole.
+            // each file whole. The pieces are whole only when the body was found, so only then is
+            // the functions file written.
             fileContent.Append(topScript);
             fileContent.Append(tboxReadEdit.Text);
             fileContent.Append(bottomScript);
-            System.IO.File.WriteAllText(functionsFileName, RemoveEmptyLines(fileContent.ToString()));
+            if (functionHolder != "")
+            {
+                System.IO.File.WriteAllText(functionsFileName, RemoveEmptyLines(fileContent.ToString()));
+            }
 
             // Save texts
             StringBuilder stbEnglishToolTips = new StringBuilder();
@@ -371,39 +375,40 @@ namespace WindowsUniversalDebloater
             if (CheckFileExists(englishToolTipsPathAndFilename) == true)
             {
                 StringBuilder sb = new StringBuilder();
-                sb.Append(File.ReadAllText(englishToolTipsPathAndFilename));
+                sb.Append(MainWindow.ReadAllTextEndingInNewLine(englishToolTipsPathAndFilename));
                 try
                 {
-                    // Top is everything before the first occurrence of the bare name, found as a
-                    // plain substring. An earlier record whose name contains this one is therefore
-                    // matched instead. When the name is absent, IndexOf gives -1, Substring
-                    // throws, the catch shows the exception and the holder stays empty.
-                    sToolTipEnglishTop = sb.ToString().Substring(0, sb.ToString().IndexOf(sJustFunctionName));
+                    // Top is everything before the record, whose bare name starts a line and is
+                    // followed by ';', so an earlier record that contains the name is passed
+                    // over. When the name is absent, IndexOfRecord gives -1, Substring throws,
+                    // the catch shows the exception, the holder stays empty and Top keeps the
+                    // whole file, so a save adds the record after the others.
+                    sToolTipEnglishTop = sb.ToString();
+                    sToolTipEnglishTop = sb.ToString().Substring(0, MainWindow.IndexOfRecord(sb.ToString(), sJustFunctionName));
 
                     // An empty Top means the record starts the file. This branch expects a "\n"
-                    // after the record; without one the length is negative and the catch reports
-                    // it.
+                    // after the record, which the file is read ending in.
                     if (sToolTipEnglishTop.Length == 0)
                     {
-                        sToolTipEnglishFunctionHolder = sb.ToString().Substring(sb.ToString().IndexOf(";", sb.ToString().IndexOf(sJustFunctionName) + 1), sb.ToString().IndexOf("\n", sb.ToString().IndexOf(sJustFunctionName) + 1) - sb.ToString().IndexOf(";"));
+                        sToolTipEnglishFunctionHolder = sb.ToString().Substring(sb.ToString().IndexOf(";", MainWindow.IndexOfRecord(sb.ToString(), sJustFunctionName) + 1), sb.ToString().IndexOf("\n", MainWindow.IndexOfRecord(sb.ToString(), sJustFunctionName) + 1) - sb.ToString().IndexOf(";"));
                         sToolTipEnglishFunctionHolder = sToolTipEnglishFunctionHolder.Substring(sToolTipEnglishFunctionHolder.IndexOf(";") + 1);
                     }
                     else
                     {
-                        if (sb.ToString().IndexOf("\n", sb.ToString().IndexOf(sJustFunctionName) + 1) > -1)
+                        if (sb.ToString().IndexOf("\n", MainWindow.IndexOfRecord(sb.ToString(), sJustFunctionName) + 1) > -1)
                         {
                             // Takes the whole line from the "\n" before the name to the one after
                             // it, trims it, then drops "name;". Example: for "a;x;\nb;Tip
                             // B;\nc;y;" and name "b", Top is "a;x;\n", the line is "b;Tip B;" and
                             // the holder becomes "Tip B;".
-                            sToolTipEnglishFunctionHolder = sb.ToString().Substring(sb.ToString().LastIndexOf("\n", sb.ToString().IndexOf(sJustFunctionName)), sb.ToString().IndexOf("\n", sb.ToString().IndexOf(sJustFunctionName) + 1) - (sb.ToString().LastIndexOf("\n", sb.ToString().IndexOf(sJustFunctionName)))).Trim();
+                            sToolTipEnglishFunctionHolder = sb.ToString().Substring(sb.ToString().LastIndexOf("\n", MainWindow.IndexOfRecord(sb.ToString(), sJustFunctionName)), sb.ToString().IndexOf("\n", MainWindow.IndexOfRecord(sb.ToString(), sJustFunctionName) + 1) - (sb.ToString().LastIndexOf("\n", MainWindow.IndexOfRecord(sb.ToString(), sJustFunctionName)))).Trim();
                             sToolTipEnglishFunctionHolder = sToolTipEnglishFunctionHolder.Substring(sToolTipEnglishFunctionHolder.IndexOf(";") + 1);
                         }
                         else
                         {
                             // The record is the last line, with no line break after it, so this
                             // takes everything from the preceding "\n" to the end of the file.
-                            sToolTipEnglishFunctionHolder = sb.ToString().Substring(sb.ToString().LastIndexOf("\n", sb.ToString().IndexOf(sJustFunctionName)));
+                            sToolTipEnglishFunctionHolder = sb.ToString().Substring(sb.ToString().LastIndexOf("\n", MainWindow.IndexOfRecord(sb.ToString(), sJustFunctionName)));
                             sToolTipEnglishFunctionHolder = sToolTipEnglishFunctionHolder.Substring(sToolTipEnglishFunctionHolder.IndexOf(";") + 1);
                         }
                     }
@@ -415,12 +420,12 @@ namespace WindowsUniversalDebloater
                         sToolTipEnglishFunctionHolder = sToolTipEnglishFunctionHolder.Substring(0, sToolTipEnglishFunctionHolder.IndexOf(";"));
                     }
 
-                    if (sb.ToString().IndexOf("\n", sb.ToString().IndexOf(sJustFunctionName) + 1) > -1)
+                    if (sb.ToString().IndexOf("\n", MainWindow.IndexOfRecord(sb.ToString(), sJustFunctionName) + 1) > -1)
                     {
                         // Bottom starts with the "\n" that ends this record, so Top + "name;text;"
                         // + Bottom rebuilds the file. A "\r" just before that "\n" lies in neither
                         // part and is not written back.
-                        sToolTipEnglishBottom = sb.ToString().Substring(sb.ToString().IndexOf("\n", sb.ToString().IndexOf(sJustFunctionName) + 1));
+                        sToolTipEnglishBottom = sb.ToString().Substring(sb.ToString().IndexOf("\n", MainWindow.IndexOfRecord(sb.ToString(), sJustFunctionName) + 1));
                     }
                     else
                     {
@@ -455,26 +460,27 @@ namespace WindowsUniversalDebloater
             if ((CheckFileExists(currentTranslatedToolTipsPathAndFilename) == true) && (MainWindow.osLang != "en"))
             {
                 StringBuilder sb = new StringBuilder();
-                sb.Append(File.ReadAllText(currentTranslatedToolTipsPathAndFilename));
+                sb.Append(MainWindow.ReadAllTextEndingInNewLine(currentTranslatedToolTipsPathAndFilename));
                 try
                 {
-                    sToolTipTranslateTop = sb.ToString().Substring(0, sb.ToString().IndexOf(sJustFunctionName));
+                    sToolTipTranslateTop = sb.ToString();
+                    sToolTipTranslateTop = sb.ToString().Substring(0, MainWindow.IndexOfRecord(sb.ToString(), sJustFunctionName));
 
                     if (sToolTipTranslateTop.Length == 0)
                     {
-                        sToolTipTranslateFunctionHolder = sb.ToString().Substring(sb.ToString().IndexOf(";", sb.ToString().IndexOf(sJustFunctionName) + 1), sb.ToString().IndexOf("\n", sb.ToString().IndexOf(sJustFunctionName) + 1) - sb.ToString().IndexOf(";"));
+                        sToolTipTranslateFunctionHolder = sb.ToString().Substring(sb.ToString().IndexOf(";", MainWindow.IndexOfRecord(sb.ToString(), sJustFunctionName) + 1), sb.ToString().IndexOf("\n", MainWindow.IndexOfRecord(sb.ToString(), sJustFunctionName) + 1) - sb.ToString().IndexOf(";"));
                         sToolTipTranslateFunctionHolder = sToolTipTranslateFunctionHolder.Substring(sToolTipTranslateFunctionHolder.IndexOf(";") + 1);
                     }
                     else
                     {
-                        if (sb.ToString().IndexOf("\n", sb.ToString().IndexOf(sJustFunctionName) + 1) > -1)
+                        if (sb.ToString().IndexOf("\n", MainWindow.IndexOfRecord(sb.ToString(), sJustFunctionName) + 1) > -1)
                         {
-                            sToolTipTranslateFunctionHolder = sb.ToString().Substring(sb.ToString().LastIndexOf("\n", sb.ToString().IndexOf(sJustFunctionName)), sb.ToString().IndexOf("\n", sb.ToString().IndexOf(sJustFunctionName) + 1) - (sb.ToString().LastIndexOf("\n", sb.ToString().IndexOf(sJustFunctionName)))).Trim();
+                            sToolTipTranslateFunctionHolder = sb.ToString().Substring(sb.ToString().LastIndexOf("\n", MainWindow.IndexOfRecord(sb.ToString(), sJustFunctionName)), sb.ToString().IndexOf("\n", MainWindow.IndexOfRecord(sb.ToString(), sJustFunctionName) + 1) - (sb.ToString().LastIndexOf("\n", MainWindow.IndexOfRecord(sb.ToString(), sJustFunctionName)))).Trim();
                             sToolTipTranslateFunctionHolder = sToolTipTranslateFunctionHolder.Substring(sToolTipTranslateFunctionHolder.IndexOf(";") + 1);
                         }
                         else
                         {
-                            sToolTipTranslateFunctionHolder = sb.ToString().Substring(sb.ToString().LastIndexOf("\n", sb.ToString().IndexOf(sJustFunctionName)));
+                            sToolTipTranslateFunctionHolder = sb.ToString().Substring(sb.ToString().LastIndexOf("\n", MainWindow.IndexOfRecord(sb.ToString(), sJustFunctionName)));
                             sToolTipTranslateFunctionHolder = sToolTipTranslateFunctionHolder.Substring(sToolTipTranslateFunctionHolder.IndexOf(";") + 1);
                         }
                     }
@@ -485,9 +491,9 @@ namespace WindowsUniversalDebloater
                         sToolTipTranslateFunctionHolder = sToolTipTranslateFunctionHolder.Substring(0, sToolTipTranslateFunctionHolder.IndexOf(";"));
                     }
 
-                    if (sb.ToString().IndexOf("\n", sb.ToString().IndexOf(sJustFunctionName) + 1) > -1)
+                    if (sb.ToString().IndexOf("\n", MainWindow.IndexOfRecord(sb.ToString(), sJustFunctionName) + 1) > -1)
                     {
-                        sToolTipTranslateBottom = sb.ToString().Substring(sb.ToString().IndexOf("\n", sb.ToString().IndexOf(sJustFunctionName) + 1));
+                        sToolTipTranslateBottom = sb.ToString().Substring(sb.ToString().IndexOf("\n", MainWindow.IndexOfRecord(sb.ToString(), sJustFunctionName) + 1));
                     }
                     else
                     {
@@ -534,26 +540,27 @@ namespace WindowsUniversalDebloater
             if (CheckFileExists(englishButtonContentsPathAndFilename) == true)
             {
                 StringBuilder sb = new StringBuilder();
-                sb.Append(File.ReadAllText(englishButtonContentsPathAndFilename));
+                sb.Append(MainWindow.ReadAllTextEndingInNewLine(englishButtonContentsPathAndFilename));
                 try
                 {
-                    sButtonContentEnglishTop = sb.ToString().Substring(0, sb.ToString().IndexOf(sJustFunctionName));
+                    sButtonContentEnglishTop = sb.ToString();
+                    sButtonContentEnglishTop = sb.ToString().Substring(0, MainWindow.IndexOfRecord(sb.ToString(), sJustFunctionName));
 
                     if (sButtonContentEnglishTop.Length == 0)
                     {
-                        sButtonContentEnglishFunctionHolder = sb.ToString().Substring(sb.ToString().IndexOf(";", sb.ToString().IndexOf(sJustFunctionName) + 1), sb.ToString().IndexOf("\n", sb.ToString().IndexOf(sJustFunctionName) + 1) - sb.ToString().IndexOf(";"));
+                        sButtonContentEnglishFunctionHolder = sb.ToString().Substring(sb.ToString().IndexOf(";", MainWindow.IndexOfRecord(sb.ToString(), sJustFunctionName) + 1), sb.ToString().IndexOf("\n", MainWindow.IndexOfRecord(sb.ToString(), sJustFunctionName) + 1) - sb.ToString().IndexOf(";"));
                         sButtonContentEnglishFunctionHolder = sButtonContentEnglishFunctionHolder.Substring(sButtonContentEnglishFunctionHolder.IndexOf(";") + 1);
                     }
                     else
                     {
-                        if (sb.ToString().IndexOf("\n", sb.ToString().IndexOf(sJustFunctionName) + 1) > -1)
+                        if (sb.ToString().IndexOf("\n", MainWindow.IndexOfRecord(sb.ToString(), sJustFunctionName) + 1) > -1)
                         {
-                            sButtonContentEnglishFunctionHolder = sb.ToString().Substring(sb.ToString().LastIndexOf("\n", sb.ToString().IndexOf(sJustFunctionName)), sb.ToString().IndexOf("\n", sb.ToString().IndexOf(sJustFunctionName) + 1) - (sb.ToString().LastIndexOf("\n", sb.ToString().IndexOf(sJustFunctionName)))).Trim();
+                            sButtonContentEnglishFunctionHolder = sb.ToString().Substring(sb.ToString().LastIndexOf("\n", MainWindow.IndexOfRecord(sb.ToString(), sJustFunctionName)), sb.ToString().IndexOf("\n", MainWindow.IndexOfRecord(sb.ToString(), sJustFunctionName) + 1) - (sb.ToString().LastIndexOf("\n", MainWindow.IndexOfRecord(sb.ToString(), sJustFunctionName)))).Trim();
                             sButtonContentEnglishFunctionHolder = sButtonContentEnglishFunctionHolder.Substring(sButtonContentEnglishFunctionHolder.IndexOf(";") + 1);
                         }
                         else
                         {
-                            sButtonContentEnglishFunctionHolder = sb.ToString().Substring(sb.ToString().LastIndexOf("\n", sb.ToString().IndexOf(sJustFunctionName)));
+                            sButtonContentEnglishFunctionHolder = sb.ToString().Substring(sb.ToString().LastIndexOf("\n", MainWindow.IndexOfRecord(sb.ToString(), sJustFunctionName)));
                             sButtonContentEnglishFunctionHolder = sButtonContentEnglishFunctionHolder.Substring(sButtonContentEnglishFunctionHolder.IndexOf(";") + 1);
                         }
                     }
@@ -563,9 +570,9 @@ namespace WindowsUniversalDebloater
                         sButtonContentEnglishFunctionHolder = sButtonContentEnglishFunctionHolder.Substring(0, sButtonContentEnglishFunctionHolder.IndexOf(";"));
                     }
 
-                    if (sb.ToString().IndexOf("\n", sb.ToString().IndexOf(sJustFunctionName) + 1) > -1)
+                    if (sb.ToString().IndexOf("\n", MainWindow.IndexOfRecord(sb.ToString(), sJustFunctionName) + 1) > -1)
                     {
-                        sButtonContentEnglishBottom = sb.ToString().Substring(sb.ToString().IndexOf("\n", sb.ToString().IndexOf(sJustFunctionName) + 1));
+                        sButtonContentEnglishBottom = sb.ToString().Substring(sb.ToString().IndexOf("\n", MainWindow.IndexOfRecord(sb.ToString(), sJustFunctionName) + 1));
                     }
                     else
                     {
@@ -600,26 +607,27 @@ namespace WindowsUniversalDebloater
             if ((CheckFileExists(currentTranslatedButtonContentsPathAndFilename) == true) && (MainWindow.osLang != "en"))
             {
                 StringBuilder sb = new StringBuilder();
-                sb.Append(File.ReadAllText(currentTranslatedButtonContentsPathAndFilename));
+                sb.Append(MainWindow.ReadAllTextEndingInNewLine(currentTranslatedButtonContentsPathAndFilename));
                 try
                 {
-                    sButtonContentTranslateTop = sb.ToString().Substring(0, sb.ToString().IndexOf(sJustFunctionName));
+                    sButtonContentTranslateTop = sb.ToString();
+                    sButtonContentTranslateTop = sb.ToString().Substring(0, MainWindow.IndexOfRecord(sb.ToString(), sJustFunctionName));
 
                     if (sButtonContentTranslateTop.Length == 0)
                     {
-                        sButtonContentTranslateFunctionHolder = sb.ToString().Substring(sb.ToString().IndexOf(";", sb.ToString().IndexOf(sJustFunctionName) + 1), sb.ToString().IndexOf("\n", sb.ToString().IndexOf(sJustFunctionName) + 1) - sb.ToString().IndexOf(";"));
+                        sButtonContentTranslateFunctionHolder = sb.ToString().Substring(sb.ToString().IndexOf(";", MainWindow.IndexOfRecord(sb.ToString(), sJustFunctionName) + 1), sb.ToString().IndexOf("\n", MainWindow.IndexOfRecord(sb.ToString(), sJustFunctionName) + 1) - sb.ToString().IndexOf(";"));
                         sButtonContentTranslateFunctionHolder = sButtonContentTranslateFunctionHolder.Substring(sButtonContentTranslateFunctionHolder.IndexOf(";") + 1);
                     }
                     else
                     {
-                        if (sb.ToString().IndexOf("\n", sb.ToString().IndexOf(sJustFunctionName) + 1) > -1)
+                        if (sb.ToString().IndexOf("\n", MainWindow.IndexOfRecord(sb.ToString(), sJustFunctionName) + 1) > -1)
                         {
-                            sButtonContentTranslateFunctionHolder = sb.ToString().Substring(sb.ToString().LastIndexOf("\n", sb.ToString().IndexOf(sJustFunctionName)), sb.ToString().IndexOf("\n", sb.ToString().IndexOf(sJustFunctionName) + 1) - (sb.ToString().LastIndexOf("\n", sb.ToString().IndexOf(sJustFunctionName)))).Trim();
+                            sButtonContentTranslateFunctionHolder = sb.ToString().Substring(sb.ToString().LastIndexOf("\n", MainWindow.IndexOfRecord(sb.ToString(), sJustFunctionName)), sb.ToString().IndexOf("\n", MainWindow.IndexOfRecord(sb.ToString(), sJustFunctionName) + 1) - (sb.ToString().LastIndexOf("\n", MainWindow.IndexOfRecord(sb.ToString(), sJustFunctionName)))).Trim();
                             sButtonContentTranslateFunctionHolder = sButtonContentTranslateFunctionHolder.Substring(sButtonContentTranslateFunctionHolder.IndexOf(";") + 1);
                         }
                         else
                         {
-                            sButtonContentTranslateFunctionHolder = sb.ToString().Substring(sb.ToString().LastIndexOf("\n", sb.ToString().IndexOf(sJustFunctionName)));
+                            sButtonContentTranslateFunctionHolder = sb.ToString().Substring(sb.ToString().LastIndexOf("\n", MainWindow.IndexOfRecord(sb.ToString(), sJustFunctionName)));
                             sButtonContentTranslateFunctionHolder = sButtonContentTranslateFunctionHolder.Substring(sButtonContentTranslateFunctionHolder.IndexOf(";") + 1);
                         }
                     }
@@ -630,9 +638,9 @@ namespace WindowsUniversalDebloater
                         sButtonContentTranslateFunctionHolder = sButtonContentTranslateFunctionHolder.Substring(0, sButtonContentTranslateFunctionHolder.IndexOf(";"));
                     }
 
-                    if (sb.ToString().IndexOf("\n", sb.ToString().IndexOf(sJustFunctionName) + 1) > -1)
+                    if (sb.ToString().IndexOf("\n", MainWindow.IndexOfRecord(sb.ToString(), sJustFunctionName) + 1) > -1)
                     {
-                        sButtonContentTranslateBottom = sb.ToString().Substring(sb.ToString().IndexOf("\n", sb.ToString().IndexOf(sJustFunctionName) + 1));
+                        sButtonContentTranslateBottom = sb.ToString().Substring(sb.ToString().IndexOf("\n", MainWindow.IndexOfRecord(sb.ToString(), sJustFunctionName) + 1));
                     }
                     else
                     {
@@ -685,11 +693,10 @@ namespace WindowsUniversalDebloater
                     // goes negative, the exception is swallowed and functionHolder stays empty. So
                     // the last function in the file needs another marker after it.
                     functionHolder = sb.ToString().Substring(sb.ToString().IndexOf(functionNameReadEdit) + functionNameReadEdit.Length, sb.ToString().IndexOf("<#", sb.ToString().IndexOf(functionNameReadEdit) + 1) - (sb.ToString().IndexOf(functionNameReadEdit) + functionNameReadEdit.Length));
-                    // bottomScript starts at the last "\n" before the next marker, and that line
-                    // break is also the tail of functionHolder. Example: "<#A#>\nx\n<#B#>" gives
-                    // top "<#A#>", body "\nx\n" and bottom "\n<#B#>". Saving without edits
-                    // therefore writes "<#A#>\nx\n\n<#B#>".
-                    bottomScript = sb.ToString().Substring(sb.ToString().LastIndexOf("\n", sb.ToString().IndexOf("<#", sb.ToString().IndexOf(functionNameReadEdit) + 1)));
+                    // bottomScript starts at the next marker. Example: "<#A#>\nx\n<#B#>" gives
+                    // top "<#A#>", body "\nx\n" and bottom "<#B#>", so saving without edits
+                    // writes the file back as it was.
+                    bottomScript = sb.ToString().Substring(sb.ToString().IndexOf("<#", sb.ToString().IndexOf(functionNameReadEdit) + 1));
                 }
 
                 catch (Exception)

@@ -13,8 +13,9 @@ namespace WindowsUniversalDebloater
     {
 		/// <summary>
 		/// Reads a selection file and, if it holds all twenty section markers plus "&lt;#end#&gt;"
-		/// in the order of the sections, stores each section's text in that section's SelectString. It returns
-		/// boolOpenMenuSelectFileCompatible, which a missing file sets to false.
+		/// in the order of the sections, stores each section's text in that section's
+		/// SelectString. It returns boolOpenMenuSelectFileCompatible, which a missing file sets
+		/// to false.
 		/// </summary>
 		public bool FTDOpenSelectFileAndReturnIfCompatible(string filenameSelect)
 		{

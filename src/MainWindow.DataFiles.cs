@@ -262,10 +262,10 @@ namespace WindowsUniversalDebloater
 
 					// On the fine-tuning tab, the message also depends on which inner tab of Tabs2
 					// is selected. Only the output tab gets its own message.
-					if (Tabs2.SelectedItem is TabItem tabt)
+					if (Tabs2.SelectedItem is TabItem innerTab)
 					{
-						String tabHeadert = tabt.Name.ToString();
-						if (tabHeadert == "outputtabitem")
+						String innerTabName = innerTab.Name.ToString();
+						if (innerTabName == "outputtabitem")
 						{
 							OutputStatusBarMessage("", "sftdoutputmessage");
 						}

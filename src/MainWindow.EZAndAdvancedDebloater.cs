@@ -26,39 +26,39 @@ namespace WindowsUniversalDebloater
 
                 // Newlines, tabs and double quotes are removed before matching, so every
                 // FindString2 must be written without them or it will never be found.
-                string sLower = stringFTDSelect.Replace("\n", "").Replace("\r", "").Replace("\t", "").Replace(@"""", "");
+                string cleanedStringFTDSelect = stringFTDSelect.Replace("\n", "").Replace("\r", "").Replace("\t", "").Replace(@"""", "");
 
                 int iSectionCountTracker = 0;
                 // Twenty section markers plus the closing ")" must all be present. Adding or
                 // removing a section means changing this count and the checks below.
                 int iMatchingSectionCount = 21;
 
-                if (sLower.IndexOf(browsersthirdSec.FindString2) != -1) { iSectionCountTracker++; };
-                if (sLower.IndexOf(communicationsthirdSec.FindString2) != -1) { iSectionCountTracker++; };
-                if (sLower.IndexOf(developmentthirdSec.FindString2) != -1) { iSectionCountTracker++; };
-                if (sLower.IndexOf(documentthirdSec.FindString2) != -1) { iSectionCountTracker++; };
-                if (sLower.IndexOf(gamesthirdSec.FindString2) != -1) { iSectionCountTracker++; };
-                if (sLower.IndexOf(microsofttoolsthirdSec.FindString2) != -1) { iSectionCountTracker++; };
-                if (sLower.IndexOf(multimediatoolsthirdSec.FindString2) != -1) { iSectionCountTracker++; };
-                if (sLower.IndexOf(protoolsthirdSec.FindString2) != -1) { iSectionCountTracker++; };
-                if (sLower.IndexOf(utilitiesthirdSec.FindString2) != -1) { iSectionCountTracker++; };
-                if (sLower.IndexOf(windowsAppsSec.FindString2) != -1) { iSectionCountTracker++; };                
-                if (sLower.IndexOf(privacytelemetrySec.FindString2) != -1) { iSectionCountTracker++; };
-                if (sLower.IndexOf(uipersonSec.FindString2) != -1) { iSectionCountTracker++; };
-                if (sLower.IndexOf(onedriveSec.FindString2) != -1) { iSectionCountTracker++; };
-                if (sLower.IndexOf(systemSec.FindString2) != -1) { iSectionCountTracker++; };
-                if (sLower.IndexOf(startmenuSec.FindString2) != -1) { iSectionCountTracker++; };
-                if (sLower.IndexOf(uwpappsSec.FindString2) != -1) { iSectionCountTracker++; };
-                if (sLower.IndexOf(gamingSec.FindString2) != -1) { iSectionCountTracker++; };
-                if (sLower.IndexOf(defendersecuritySec.FindString2) != -1) { iSectionCountTracker++; };
-                if (sLower.IndexOf(contextmenuSec.FindString2) != -1) { iSectionCountTracker++; };
-                if (sLower.IndexOf(otherSec.FindString2) != -1) { iSectionCountTracker++; };
+                if (cleanedStringFTDSelect.IndexOf(browsersthirdSec.FindString2) != -1) { iSectionCountTracker++; };
+                if (cleanedStringFTDSelect.IndexOf(communicationsthirdSec.FindString2) != -1) { iSectionCountTracker++; };
+                if (cleanedStringFTDSelect.IndexOf(developmentthirdSec.FindString2) != -1) { iSectionCountTracker++; };
+                if (cleanedStringFTDSelect.IndexOf(documentthirdSec.FindString2) != -1) { iSectionCountTracker++; };
+                if (cleanedStringFTDSelect.IndexOf(gamesthirdSec.FindString2) != -1) { iSectionCountTracker++; };
+                if (cleanedStringFTDSelect.IndexOf(microsofttoolsthirdSec.FindString2) != -1) { iSectionCountTracker++; };
+                if (cleanedStringFTDSelect.IndexOf(multimediatoolsthirdSec.FindString2) != -1) { iSectionCountTracker++; };
+                if (cleanedStringFTDSelect.IndexOf(protoolsthirdSec.FindString2) != -1) { iSectionCountTracker++; };
+                if (cleanedStringFTDSelect.IndexOf(utilitiesthirdSec.FindString2) != -1) { iSectionCountTracker++; };
+                if (cleanedStringFTDSelect.IndexOf(windowsAppsSec.FindString2) != -1) { iSectionCountTracker++; };                
+                if (cleanedStringFTDSelect.IndexOf(privacytelemetrySec.FindString2) != -1) { iSectionCountTracker++; };
+                if (cleanedStringFTDSelect.IndexOf(uipersonSec.FindString2) != -1) { iSectionCountTracker++; };
+                if (cleanedStringFTDSelect.IndexOf(onedriveSec.FindString2) != -1) { iSectionCountTracker++; };
+                if (cleanedStringFTDSelect.IndexOf(systemSec.FindString2) != -1) { iSectionCountTracker++; };
+                if (cleanedStringFTDSelect.IndexOf(startmenuSec.FindString2) != -1) { iSectionCountTracker++; };
+                if (cleanedStringFTDSelect.IndexOf(uwpappsSec.FindString2) != -1) { iSectionCountTracker++; };
+                if (cleanedStringFTDSelect.IndexOf(gamingSec.FindString2) != -1) { iSectionCountTracker++; };
+                if (cleanedStringFTDSelect.IndexOf(defendersecuritySec.FindString2) != -1) { iSectionCountTracker++; };
+                if (cleanedStringFTDSelect.IndexOf(contextmenuSec.FindString2) != -1) { iSectionCountTracker++; };
+                if (cleanedStringFTDSelect.IndexOf(otherSec.FindString2) != -1) { iSectionCountTracker++; };
                 // Any ")" anywhere in the file counts, so this only confirms that the end string
                 // for the last section exists.
-                if (sLower.IndexOf(")") != -1) { iSectionCountTracker++; };
+                if (cleanedStringFTDSelect.IndexOf(")") != -1) { iSectionCountTracker++; };
 
                 // The headers and the ")" must also stand in the order of the sections.
-                List<int> headerIndexes = FTDAllSections().Select(section => sLower.IndexOf(section.FindString2)).Append(sLower.IndexOf(")")).ToList();
+                List<int> headerIndexes = FTDAllSections().Select(section => cleanedStringFTDSelect.IndexOf(section.FindString2)).Append(cleanedStringFTDSelect.IndexOf(")")).ToList();
                 if (iSectionCountTracker == iMatchingSectionCount && headerIndexes.SequenceEqual(headerIndexes.OrderBy(headerIndex => headerIndex)))
                 {
                     boolOpenMenuSelectFileCompatible = true;
@@ -66,65 +66,65 @@ namespace WindowsUniversalDebloater
                     // Each section is read from its own marker up to the next section's marker,
                     // passed as the end string. The last section ends at ")", so these calls
                     // follow the section order of the file.
-                    int IndexBrowsers = FTDReturnFindStringIndexAddStringLength(sLower, browsersthirdSec.FindString2);
-                    browsersthirdSec.SelectString = FTDReturnFirstString(sLower, browsersthirdSec.FindString2, communicationsthirdSec.FindString2, IndexBrowsers);
+                    int IndexBrowsers = FTDReturnFindStringIndexAddStringLength(cleanedStringFTDSelect, browsersthirdSec.FindString2);
+                    browsersthirdSec.SelectString = FTDReturnFirstString(cleanedStringFTDSelect, browsersthirdSec.FindString2, communicationsthirdSec.FindString2, IndexBrowsers);
 
-                    int IndexCommunications = FTDReturnFindStringIndexAddStringLength(sLower, communicationsthirdSec.FindString2);
-                    communicationsthirdSec.SelectString = FTDReturnFirstString(sLower, communicationsthirdSec.FindString2, developmentthirdSec.FindString2, IndexCommunications);
+                    int IndexCommunications = FTDReturnFindStringIndexAddStringLength(cleanedStringFTDSelect, communicationsthirdSec.FindString2);
+                    communicationsthirdSec.SelectString = FTDReturnFirstString(cleanedStringFTDSelect, communicationsthirdSec.FindString2, developmentthirdSec.FindString2, IndexCommunications);
 
-                    int IndexDevelopment = FTDReturnFindStringIndexAddStringLength(sLower, developmentthirdSec.FindString2);
-                    developmentthirdSec.SelectString = FTDReturnFirstString(sLower, developmentthirdSec.FindString2, documentthirdSec.FindString2, IndexDevelopment);
+                    int IndexDevelopment = FTDReturnFindStringIndexAddStringLength(cleanedStringFTDSelect, developmentthirdSec.FindString2);
+                    developmentthirdSec.SelectString = FTDReturnFirstString(cleanedStringFTDSelect, developmentthirdSec.FindString2, documentthirdSec.FindString2, IndexDevelopment);
 
-                    int IndexDocument = FTDReturnFindStringIndexAddStringLength(sLower, documentthirdSec.FindString2);
-                    documentthirdSec.SelectString = FTDReturnFirstString(sLower, documentthirdSec.FindString2, gamesthirdSec.FindString2, IndexDocument);
+                    int IndexDocument = FTDReturnFindStringIndexAddStringLength(cleanedStringFTDSelect, documentthirdSec.FindString2);
+                    documentthirdSec.SelectString = FTDReturnFirstString(cleanedStringFTDSelect, documentthirdSec.FindString2, gamesthirdSec.FindString2, IndexDocument);
 
-                    int IndexGames = FTDReturnFindStringIndexAddStringLength(sLower, gamesthirdSec.FindString2);
-                    gamesthirdSec.SelectString = FTDReturnFirstString(sLower, gamesthirdSec.FindString2, microsofttoolsthirdSec.FindString2, IndexGames);
+                    int IndexGames = FTDReturnFindStringIndexAddStringLength(cleanedStringFTDSelect, gamesthirdSec.FindString2);
+                    gamesthirdSec.SelectString = FTDReturnFirstString(cleanedStringFTDSelect, gamesthirdSec.FindString2, microsofttoolsthirdSec.FindString2, IndexGames);
 
-                    int IndexMicroTools = FTDReturnFindStringIndexAddStringLength(sLower, microsofttoolsthirdSec.FindString2);
-                    microsofttoolsthirdSec.SelectString = FTDReturnFirstString(sLower, microsofttoolsthirdSec.FindString2, multimediatoolsthirdSec.FindString2, IndexMicroTools);
+                    int IndexMicroTools = FTDReturnFindStringIndexAddStringLength(cleanedStringFTDSelect, microsofttoolsthirdSec.FindString2);
+                    microsofttoolsthirdSec.SelectString = FTDReturnFirstString(cleanedStringFTDSelect, microsofttoolsthirdSec.FindString2, multimediatoolsthirdSec.FindString2, IndexMicroTools);
 
-                    int IndexMultimediaTools = FTDReturnFindStringIndexAddStringLength(sLower, multimediatoolsthirdSec.FindString2);
-                    multimediatoolsthirdSec.SelectString = FTDReturnFirstString(sLower, multimediatoolsthirdSec.FindString2, protoolsthirdSec.FindString2, IndexMultimediaTools);
+                    int IndexMultimediaTools = FTDReturnFindStringIndexAddStringLength(cleanedStringFTDSelect, multimediatoolsthirdSec.FindString2);
+                    multimediatoolsthirdSec.SelectString = FTDReturnFirstString(cleanedStringFTDSelect, multimediatoolsthirdSec.FindString2, protoolsthirdSec.FindString2, IndexMultimediaTools);
 
-                    int IndexProTools = FTDReturnFindStringIndexAddStringLength(sLower, protoolsthirdSec.FindString2);
-                    protoolsthirdSec.SelectString = FTDReturnFirstString(sLower, protoolsthirdSec.FindString2, utilitiesthirdSec.FindString2, IndexProTools);
+                    int IndexProTools = FTDReturnFindStringIndexAddStringLength(cleanedStringFTDSelect, protoolsthirdSec.FindString2);
+                    protoolsthirdSec.SelectString = FTDReturnFirstString(cleanedStringFTDSelect, protoolsthirdSec.FindString2, utilitiesthirdSec.FindString2, IndexProTools);
 
-                    int IndexUtilities = FTDReturnFindStringIndexAddStringLength(sLower, utilitiesthirdSec.FindString2);
-                    utilitiesthirdSec.SelectString = FTDReturnFirstString(sLower, utilitiesthirdSec.FindString2, windowsAppsSec.FindString2, IndexUtilities);
+                    int IndexUtilities = FTDReturnFindStringIndexAddStringLength(cleanedStringFTDSelect, utilitiesthirdSec.FindString2);
+                    utilitiesthirdSec.SelectString = FTDReturnFirstString(cleanedStringFTDSelect, utilitiesthirdSec.FindString2, windowsAppsSec.FindString2, IndexUtilities);
 
-                    int IndexWindowsApps = FTDReturnFindStringIndexAddStringLength(sLower, windowsAppsSec.FindString2);
-                    windowsAppsSec.SelectString = FTDReturnFirstString(sLower, windowsAppsSec.FindString2, privacytelemetrySec.FindString2, IndexWindowsApps);
+                    int IndexWindowsApps = FTDReturnFindStringIndexAddStringLength(cleanedStringFTDSelect, windowsAppsSec.FindString2);
+                    windowsAppsSec.SelectString = FTDReturnFirstString(cleanedStringFTDSelect, windowsAppsSec.FindString2, privacytelemetrySec.FindString2, IndexWindowsApps);
 
-                            int IndexPrivacyTelemetry = FTDReturnFindStringIndexAddStringLength(sLower, privacytelemetrySec.FindString2);
-                            privacytelemetrySec.SelectString = FTDReturnFirstString(sLower, privacytelemetrySec.FindString2, uipersonSec.FindString2, IndexPrivacyTelemetry);
+                            int IndexPrivacyTelemetry = FTDReturnFindStringIndexAddStringLength(cleanedStringFTDSelect, privacytelemetrySec.FindString2);
+                            privacytelemetrySec.SelectString = FTDReturnFirstString(cleanedStringFTDSelect, privacytelemetrySec.FindString2, uipersonSec.FindString2, IndexPrivacyTelemetry);
 
-                            int IndexUIPersonalization = FTDReturnFindStringIndexAddStringLength(sLower, uipersonSec.FindString2);
-                            uipersonSec.SelectString = FTDReturnFirstString(sLower, uipersonSec.FindString2, onedriveSec.FindString2, IndexUIPersonalization);
+                            int IndexUIPersonalization = FTDReturnFindStringIndexAddStringLength(cleanedStringFTDSelect, uipersonSec.FindString2);
+                            uipersonSec.SelectString = FTDReturnFirstString(cleanedStringFTDSelect, uipersonSec.FindString2, onedriveSec.FindString2, IndexUIPersonalization);
 
-                            int IndexOneDrive = FTDReturnFindStringIndexAddStringLength(sLower, onedriveSec.FindString2);
-                            onedriveSec.SelectString = FTDReturnFirstString(sLower, onedriveSec.FindString2, systemSec.FindString2, IndexOneDrive);
+                            int IndexOneDrive = FTDReturnFindStringIndexAddStringLength(cleanedStringFTDSelect, onedriveSec.FindString2);
+                            onedriveSec.SelectString = FTDReturnFirstString(cleanedStringFTDSelect, onedriveSec.FindString2, systemSec.FindString2, IndexOneDrive);
 
-                            int IndexSystem = FTDReturnFindStringIndexAddStringLength(sLower, systemSec.FindString2);
-                            systemSec.SelectString = FTDReturnFirstString(sLower, systemSec.FindString2, startmenuSec.FindString2, IndexSystem);
+                            int IndexSystem = FTDReturnFindStringIndexAddStringLength(cleanedStringFTDSelect, systemSec.FindString2);
+                            systemSec.SelectString = FTDReturnFirstString(cleanedStringFTDSelect, systemSec.FindString2, startmenuSec.FindString2, IndexSystem);
 
-                            int IndexStartMenu = FTDReturnFindStringIndexAddStringLength(sLower, startmenuSec.FindString2);
-                            startmenuSec.SelectString = FTDReturnFirstString(sLower, startmenuSec.FindString2, uwpappsSec.FindString2, IndexStartMenu);
+                            int IndexStartMenu = FTDReturnFindStringIndexAddStringLength(cleanedStringFTDSelect, startmenuSec.FindString2);
+                            startmenuSec.SelectString = FTDReturnFirstString(cleanedStringFTDSelect, startmenuSec.FindString2, uwpappsSec.FindString2, IndexStartMenu);
 
-                            int IndexUWPApps = FTDReturnFindStringIndexAddStringLength(sLower, uwpappsSec.FindString2);
-                            uwpappsSec.SelectString = FTDReturnFirstString(sLower, uwpappsSec.FindString2, gamingSec.FindString2, IndexUWPApps);
+                            int IndexUWPApps = FTDReturnFindStringIndexAddStringLength(cleanedStringFTDSelect, uwpappsSec.FindString2);
+                            uwpappsSec.SelectString = FTDReturnFirstString(cleanedStringFTDSelect, uwpappsSec.FindString2, gamingSec.FindString2, IndexUWPApps);
 
-                            int IndexGaming = FTDReturnFindStringIndexAddStringLength(sLower, gamingSec.FindString2);
-                            gamingSec.SelectString = FTDReturnFirstString(sLower, gamingSec.FindString2, defendersecuritySec.FindString2, IndexGaming);
+                            int IndexGaming = FTDReturnFindStringIndexAddStringLength(cleanedStringFTDSelect, gamingSec.FindString2);
+                            gamingSec.SelectString = FTDReturnFirstString(cleanedStringFTDSelect, gamingSec.FindString2, defendersecuritySec.FindString2, IndexGaming);
 
-                            int IndexDefSec = FTDReturnFindStringIndexAddStringLength(sLower, defendersecuritySec.FindString2);
-                            defendersecuritySec.SelectString = FTDReturnFirstString(sLower, defendersecuritySec.FindString2, contextmenuSec.FindString2, IndexDefSec);
+                            int IndexDefSec = FTDReturnFindStringIndexAddStringLength(cleanedStringFTDSelect, defendersecuritySec.FindString2);
+                            defendersecuritySec.SelectString = FTDReturnFirstString(cleanedStringFTDSelect, defendersecuritySec.FindString2, contextmenuSec.FindString2, IndexDefSec);
 
-                            int IndexContextMenu = FTDReturnFindStringIndexAddStringLength(sLower, contextmenuSec.FindString2);
-                            contextmenuSec.SelectString = FTDReturnFirstString(sLower, contextmenuSec.FindString2, otherSec.FindString2, IndexContextMenu);
+                            int IndexContextMenu = FTDReturnFindStringIndexAddStringLength(cleanedStringFTDSelect, contextmenuSec.FindString2);
+                            contextmenuSec.SelectString = FTDReturnFirstString(cleanedStringFTDSelect, contextmenuSec.FindString2, otherSec.FindString2, IndexContextMenu);
 
-                            int IndexOther = FTDReturnFindStringIndexAddStringLength(sLower, otherSec.FindString2);
-                            otherSec.SelectString = FTDReturnFirstString(sLower, otherSec.FindString2, ")", IndexOther); ;
+                            int IndexOther = FTDReturnFindStringIndexAddStringLength(cleanedStringFTDSelect, otherSec.FindString2);
+                            otherSec.SelectString = FTDReturnFirstString(cleanedStringFTDSelect, otherSec.FindString2, ")", IndexOther); ;
 
                     OutputStatusBarMessage(filenameSelect, "sftdps1rbtnselectionfileloadmessage");
                 }
@@ -633,15 +633,15 @@ namespace WindowsUniversalDebloater
 
             // Out-String at the end of the pipeline turns the results into formatted text before
             // they reach C#.
-            Collection<PSObject> output2 = pipeline.Invoke();
+            Collection<PSObject> output = pipeline.Invoke();
             runspace.Close();
 
             StringBuilder stringBuilder = new StringBuilder();
 
-            foreach (PSObject obj2 in output2)
+            foreach (PSObject outputObject in output)
             {
                 // Each output object becomes one line.
-                stringBuilder.AppendLine(obj2.ToString());
+                stringBuilder.AppendLine(outputObject.ToString());
             }
 
             return stringBuilder.ToString();
@@ -801,11 +801,11 @@ namespace WindowsUniversalDebloater
         {
             listStringADDCboxChecked = new List<string>();
 
-            foreach (CheckBox boxThirdTabCheckBox in dictCboxStringADDScript.Keys)
+            foreach (CheckBox addCheckBox in dictCboxStringADDScript.Keys)
             {
-                if (boxThirdTabCheckBox.IsChecked == true)
+                if (addCheckBox.IsChecked == true)
                 {
-                    listStringADDCboxChecked.Add(boxThirdTabCheckBox.DataContext.ToString());
+                    listStringADDCboxChecked.Add(addCheckBox.DataContext.ToString());
                 }
             }
         }
@@ -817,11 +817,11 @@ namespace WindowsUniversalDebloater
         {
             foreach (string stringCheckedFromList in listStringADDCboxChecked)
             {
-                foreach (CheckBox boxThirdTabCheckBox in dictCboxStringADDScript.Keys)
+                foreach (CheckBox addCheckBox in dictCboxStringADDScript.Keys)
                 {
-                    if (boxThirdTabCheckBox.DataContext.ToString().Trim() == stringCheckedFromList.Trim())
+                    if (addCheckBox.DataContext.ToString().Trim() == stringCheckedFromList.Trim())
                     {
-                        boxThirdTabCheckBox.IsChecked = true;
+                        addCheckBox.IsChecked = true;
                     }
                 }
             }
@@ -846,11 +846,11 @@ namespace WindowsUniversalDebloater
 
             foreach (string stringItemInList in listStringADDPreset)
             {
-                foreach (CheckBox boxThirdTabCheckBox in dictCboxStringADDScript.Keys)
+                foreach (CheckBox addCheckBox in dictCboxStringADDScript.Keys)
                 {
-                    if (boxThirdTabCheckBox.DataContext.ToString().Trim() == stringItemInList.Trim())
+                    if (addCheckBox.DataContext.ToString().Trim() == stringItemInList.Trim())
                     {
-                        boxThirdTabCheckBox.IsChecked = true;
+                        addCheckBox.IsChecked = true;
                     }
                 }
             }
@@ -865,11 +865,11 @@ namespace WindowsUniversalDebloater
 
             foreach (string stringItemInList in listStringADDPreset)
             {
-                foreach (CheckBox boxThirdTabCheckBox in dictCboxStringADDScript.Keys)
+                foreach (CheckBox addCheckBox in dictCboxStringADDScript.Keys)
                 {
-                    if (boxThirdTabCheckBox.DataContext.ToString().Trim() == stringItemInList.Trim())
+                    if (addCheckBox.DataContext.ToString().Trim() == stringItemInList.Trim())
                     {
-                        boxThirdTabCheckBox.IsChecked = true;
+                        addCheckBox.IsChecked = true;
                     }
                 }
             }
@@ -884,11 +884,11 @@ namespace WindowsUniversalDebloater
 
             foreach (string stringItemInList in listStringADDPreset)
             {
-                foreach (CheckBox boxThirdTabCheckBox in dictCboxStringADDScript.Keys)
+                foreach (CheckBox addCheckBox in dictCboxStringADDScript.Keys)
                 {
-                    if (boxThirdTabCheckBox.DataContext.ToString().Trim() == stringItemInList.Trim())
+                    if (addCheckBox.DataContext.ToString().Trim() == stringItemInList.Trim())
                     {
-                        boxThirdTabCheckBox.IsChecked = true;
+                        addCheckBox.IsChecked = true;
                     }
                 }
             }
@@ -903,11 +903,11 @@ namespace WindowsUniversalDebloater
 
             foreach (string stringItemInList in listStringADDPreset)
             {
-                foreach (CheckBox boxThirdTabCheckBox in dictCboxStringADDScript.Keys)
+                foreach (CheckBox addCheckBox in dictCboxStringADDScript.Keys)
                 {
-                    if (boxThirdTabCheckBox.DataContext.ToString().Trim() == stringItemInList.Trim())
+                    if (addCheckBox.DataContext.ToString().Trim() == stringItemInList.Trim())
                     {
-                        boxThirdTabCheckBox.IsChecked = true;
+                        addCheckBox.IsChecked = true;
                     }
                 }
             }

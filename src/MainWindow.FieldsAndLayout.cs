@@ -438,7 +438,7 @@ namespace WindowsUniversalDebloater
         internal Grid gezdebloaterreadeditrunbuttons;
         internal Button ezdreadbtn;
         internal Button ezdeditbtn;
-        internal Button ezdtunscriptbtn;
+        internal Button ezdrunscriptbtn;
         internal TextBlock ezdoutputtbk;
         internal TextBox eztbOutput;
         internal Button ezdclearbtn;
@@ -448,7 +448,7 @@ namespace WindowsUniversalDebloater
         internal TextBlock advanceddebloatertabtbk;
         internal TextBlock advanceddebloatertbk;
         internal Button adddesktoppresetbtn;
-        internal Button addlaptopresetbtn;
+        internal Button addlaptoppresetbtn;
         internal Button addminimalpresetbtn;
         internal Button addvmpresetbtn;
         internal StackPanel addMainStackPanel;
@@ -688,11 +688,11 @@ namespace WindowsUniversalDebloater
             ezdreadbtn.Click += EZDReadButton;
             ezdeditbtn = new Button { Visibility = Visibility.Hidden };
             ezdeditbtn.Click += EZDEditButton;
-            ezdtunscriptbtn = new Button();
-            ezdtunscriptbtn.Click += EZDRunScript_Click;
+            ezdrunscriptbtn = new Button();
+            ezdrunscriptbtn.Click += EZDRunScript_Click;
             AddGridColumn(gezdebloaterreadeditrunbuttons, ezdreadbtn);
             AddGridColumn(gezdebloaterreadeditrunbuttons, ezdeditbtn);
-            AddGridColumn(gezdebloaterreadeditrunbuttons, ezdtunscriptbtn);
+            AddGridColumn(gezdebloaterreadeditrunbuttons, ezdrunscriptbtn);
             AddGridRow(gezdebloaterrightside, gezdebloaterreadeditrunbuttons, GridLength.Auto);
 
             ezdoutputtbk = new TextBlock();
@@ -722,14 +722,14 @@ namespace WindowsUniversalDebloater
             StackPanel addPresetPanel = new StackPanel { Orientation = Orientation.Horizontal };
             adddesktoppresetbtn = new Button();
             adddesktoppresetbtn.Click += ADDDesktopPreset_Click;
-            addlaptopresetbtn = new Button();
-            addlaptopresetbtn.Click += ADDLaptopPreset_Click;
+            addlaptoppresetbtn = new Button();
+            addlaptoppresetbtn.Click += ADDLaptopPreset_Click;
             addminimalpresetbtn = new Button();
             addminimalpresetbtn.Click += ADDMinimalPreset_Click;
             addvmpresetbtn = new Button();
             addvmpresetbtn.Click += ADDVMPreset_Click;
             addPresetPanel.Children.Add(adddesktoppresetbtn);
-            addPresetPanel.Children.Add(addlaptopresetbtn);
+            addPresetPanel.Children.Add(addlaptoppresetbtn);
             addPresetPanel.Children.Add(addminimalpresetbtn);
             addPresetPanel.Children.Add(addvmpresetbtn);
             addPanel.Children.Add(addPresetPanel);

@@ -198,8 +198,8 @@ namespace WindowsUniversalDebloater
             // entry. For example, "\t\"X\",\r\n" becomes "\t\"X\"\r\n".
             int lastIndexOf = stringOutput.LastIndexOf(',');
             var beforeLastComma = stringOutput.Substring(0, lastIndexOf);
-            var charTorem = stringOutput.Substring(lastIndexOf + 1);
-            stringOutput = beforeLastComma + charTorem;
+            var afterLastComma = stringOutput.Substring(lastIndexOf + 1);
+            stringOutput = beforeLastComma + afterLastComma;
             stringOutput += Environment.NewLine;
             stringOutput += ")";
             stringOutput += Environment.NewLine;
@@ -365,16 +365,16 @@ namespace WindowsUniversalDebloater
         /// </summary>
         public void FTDClearToolTipsToAllRbtns()
         {
-            var lstRbtsmmThird = new List<List<RadioButton>>();
-            lstRbtsmmThird.Add(browsersthirdSec.RadioButtons);
-            lstRbtsmmThird.Add(communicationsthirdSec.RadioButtons);
-            lstRbtsmmThird.Add(developmentthirdSec.RadioButtons);
-            lstRbtsmmThird.Add(documentthirdSec.RadioButtons);
-            lstRbtsmmThird.Add(gamesthirdSec.RadioButtons);
-            lstRbtsmmThird.Add(microsofttoolsthirdSec.RadioButtons);
-            lstRbtsmmThird.Add(multimediatoolsthirdSec.RadioButtons);
-            lstRbtsmmThird.Add(protoolsthirdSec.RadioButtons);
-            lstRbtsmmThird.Add(utilitiesthirdSec.RadioButtons);
+            var lstRbtsThird = new List<List<RadioButton>>();
+            lstRbtsThird.Add(browsersthirdSec.RadioButtons);
+            lstRbtsThird.Add(communicationsthirdSec.RadioButtons);
+            lstRbtsThird.Add(developmentthirdSec.RadioButtons);
+            lstRbtsThird.Add(documentthirdSec.RadioButtons);
+            lstRbtsThird.Add(gamesthirdSec.RadioButtons);
+            lstRbtsThird.Add(microsofttoolsthirdSec.RadioButtons);
+            lstRbtsThird.Add(multimediatoolsthirdSec.RadioButtons);
+            lstRbtsThird.Add(protoolsthirdSec.RadioButtons);
+            lstRbtsThird.Add(utilitiesthirdSec.RadioButtons);
 
 
             var lstRbts = new List<List<RadioButton>>();
@@ -390,7 +390,7 @@ namespace WindowsUniversalDebloater
             lstRbts.Add(contextmenuSec.RadioButtons);
             lstRbts.Add(otherSec.RadioButtons);
 
-            foreach (var lstOfRbts in lstRbtsmmThird.Concat(lstRbts))
+            foreach (var lstOfRbts in lstRbtsThird.Concat(lstRbts))
             {
                 foreach (var rbt in lstOfRbts)
                 {

@@ -165,7 +165,7 @@ namespace WindowsUniversalDebloater
 
             int count = 0;
             // One row per three items, using integer division, so 9 items give 3 rows.
-            int pagerangei = sectionListString.Count() / 3;
+            int rowCount = sectionListString.Count() / 3;
             // All three column panels are added every time, even when some stay empty.
             var colPanel1 = new System.Windows.Controls.StackPanel() { Name = "colPanel1" };
             sectionStackPanel.Children.Add(colPanel1);
@@ -173,7 +173,7 @@ namespace WindowsUniversalDebloater
             sectionStackPanel.Children.Add(colPanel2);
             var colPanel3 = new System.Windows.Controls.StackPanel() { Name = "colPanel3" };
             sectionStackPanel.Children.Add(colPanel3);
-            for (int j = 0; j < pagerangei; j++)
+            for (int j = 0; j < rowCount; j++)
             {
                 var myPanel = new System.Windows.Controls.StackPanel() {Name = "myPanel" + j.ToString(), Orientation = System.Windows.Controls.Orientation.Horizontal};
                 // count is the index of the first item in the row, always a multiple of 3. Rows
@@ -255,14 +255,14 @@ namespace WindowsUniversalDebloater
             sectionStackPanel.Children.Clear();
 
             int count = 0;
-            int pagerangei = sectionListString.Count() / 3;
+            int rowCount = sectionListString.Count() / 3;
             var colPanel1 = new System.Windows.Controls.StackPanel() { Name = "colPanel1" };
             sectionStackPanel.Children.Add(colPanel1);
             var colPanel2 = new System.Windows.Controls.StackPanel() { Name = "colPanel2" };
             sectionStackPanel.Children.Add(colPanel2);
             var colPanel3 = new System.Windows.Controls.StackPanel() { Name = "colPanel3" };
             sectionStackPanel.Children.Add(colPanel3);
-            for (int j = 0; j < pagerangei; j++)
+            for (int j = 0; j < rowCount; j++)
             {
                 var myPanel = new System.Windows.Controls.StackPanel() { Name = "myPanel" + j.ToString(), Orientation = System.Windows.Controls.Orientation.Horizontal };
                 if (count < 50)
@@ -354,7 +354,7 @@ namespace WindowsUniversalDebloater
 
             int count = 0;
             // One row per pair, using integer division.
-            int pagerangei = sectionListString.Count() / 2;
+            int rowCount = sectionListString.Count() / 2;
             var colPanel1 = new System.Windows.Controls.StackPanel() { Name = "colPanel1" };
             sectionStackPanel.Children.Add(colPanel1);
             var colPanel2 = new System.Windows.Controls.StackPanel() { Name = "colPanel2" };
@@ -374,7 +374,7 @@ namespace WindowsUniversalDebloater
             {
                 TwoOrThreeCol = TwoOrThreeCol * 2;
             }
-            for (int j = 0; j < pagerangei; j++)
+            for (int j = 0; j < rowCount; j++)
             {
                 var myPanel = new System.Windows.Controls.StackPanel() { Name = "myPanel" + j.ToString(), Orientation = System.Windows.Controls.Orientation.Horizontal };
                 if (count < TwoOrThreeCol)
@@ -460,7 +460,7 @@ namespace WindowsUniversalDebloater
             sectionStackPanel.Children.Clear();
 
             int count = 0;
-            int pagerangei = sectionListString.Count() / 2;
+            int rowCount = sectionListString.Count() / 2;
             var colPanel1 = new System.Windows.Controls.StackPanel() { Name = "colPanel1" };
             sectionStackPanel.Children.Add(colPanel1);
             var colPanel2 = new System.Windows.Controls.StackPanel() { Name = "colPanel2" };
@@ -478,7 +478,7 @@ namespace WindowsUniversalDebloater
             {
                 TwoOrThreeCol = TwoOrThreeCol * 2;
             }
-            for (int j = 0; j < pagerangei; j++)
+            for (int j = 0; j < rowCount; j++)
             {
                 var myPanel = new System.Windows.Controls.StackPanel() { Name = "myPanel" + j.ToString(), Orientation = System.Windows.Controls.Orientation.Horizontal };
                 if (count < TwoOrThreeCol)

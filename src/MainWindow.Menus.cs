@@ -179,14 +179,14 @@ namespace WindowsUniversalDebloater
 
         public void FTDOpenPS1Menu_Click(Object sender, RoutedEventArgs e)
         {
-            var openps1menu = new OpenFileDialog();
-            openps1menu.Filter = "PS1 files (*.ps1)|*.ps1";
-            if (openps1menu.ShowDialog() == true)
+            var openFileDialog = new OpenFileDialog();
+            openFileDialog.Filter = "PS1 files (*.ps1)|*.ps1";
+            if (openFileDialog.ShowDialog() == true)
             {
                 // Every section builds its select list from the loaded file before
                 // FTDCheckAllRbtnsWithSelectList applies them. A new section has to be added
                 // before that call. Unlike the presets, nothing is cleared first.
-                if (FTDOpenPS1SelectFileAndReturnIfCompatible(openps1menu.FileName) == true)
+                if (FTDOpenPS1SelectFileAndReturnIfCompatible(openFileDialog.FileName) == true)
                 {
                     browsersthirdSec.MakeSelectListForOpenPS1();
                     communicationsthirdSec.MakeSelectListForOpenPS1();
@@ -209,18 +209,18 @@ namespace WindowsUniversalDebloater
                     contextmenuSec.MakeSelectListForOpenPS1();
                     otherSec.MakeSelectListForOpenPS1();
                     FTDCheckAllRbtnsWithSelectList();
-                    OutputStatusBarMessage(openps1menu.FileName, "sftdps1rbtnselectionfileloadmessage");
+                    OutputStatusBarMessage(openFileDialog.FileName, "sftdps1rbtnselectionfileloadmessage");
                 }
             }
         }
 
         public void FTDOpenMenu_Click(object sender, RoutedEventArgs e)
         {
-            var openps1menu = new OpenFileDialog();
-            openps1menu.Filter = "Text files (*.txt)|*.txt";
-            if (openps1menu.ShowDialog() == true)
+            var openFileDialog = new OpenFileDialog();
+            openFileDialog.Filter = "Text files (*.txt)|*.txt";
+            if (openFileDialog.ShowDialog() == true)
             {
-                if (FTDOpenSelectFileAndReturnIfCompatible(openps1menu.FileName) == true)
+                if (FTDOpenSelectFileAndReturnIfCompatible(openFileDialog.FileName) == true)
                 {
                     browsersthirdSec.MakeSelectList();
                     communicationsthirdSec.MakeSelectList();
@@ -243,7 +243,7 @@ namespace WindowsUniversalDebloater
                     contextmenuSec.MakeSelectList();
                     otherSec.MakeSelectList();
                     FTDCheckAllRbtnsWithSelectList();
-                    OutputStatusBarMessage(openps1menu.FileName, "sftdrbtnselectionfileloadmessage");
+                    OutputStatusBarMessage(openFileDialog.FileName, "sftdrbtnselectionfileloadmessage");
                 }
             }
         }

@@ -39,7 +39,7 @@ namespace WindowsUniversalDebloater
             bool boolFoundInmicrosofttoolsthirdSec = false;
             bool boolFoundInmultimediatoolsthirdSec = false;
             bool boolFoundInprotoolsthirdSec = false;
-            bool boolFoundIninutilitiesthirdSec = false;
+            bool boolFoundInutilitiesthirdSec = false;
             bool boolFoundInmainthirdparty = false;
             bool boolFoundInwindowsAppsSec = false;
             bool boolFoundInprivacytelemetrySec = false;
@@ -161,7 +161,7 @@ namespace WindowsUniversalDebloater
                         ControlTemplate ct = (ControlTemplate)FindResource("styleRbtnRed");
                         item.Template = ct;
                         foundCounter++;
-                        boolFoundIninutilitiesthirdSec = true;
+                        boolFoundInutilitiesthirdSec = true;
                         boolFoundInmainthirdparty = true;
                     }
                 }
@@ -327,7 +327,7 @@ namespace WindowsUniversalDebloater
                     tabItemProToolsThirdParty.BorderBrush = Brushes.Red;
                     tabItemProToolsThirdParty.BorderThickness = new Thickness(1, 1, 1, 1);
                 }
-                if (boolFoundIninutilitiesthirdSec)
+                if (boolFoundInutilitiesthirdSec)
                 {
                     tabItemUtilitiesThirdParty.BorderBrush = Brushes.Red;
                     tabItemUtilitiesThirdParty.BorderThickness = new Thickness(1, 1, 1, 1);
@@ -456,7 +456,7 @@ namespace WindowsUniversalDebloater
             bool boolFoundInmicrosofttoolsthirdSec = false;
             bool boolFoundInmultimediatoolsthirdSec = false;
             bool boolFoundInprotoolsthirdSec = false;
-            bool boolFoundIninutilitiesthirdSec = false;
+            bool boolFoundInutilitiesthirdSec = false;
             if (searchString != "")
             {
                 foreach (RadioButton item in browsersthirdSec.RadioButtons)
@@ -546,7 +546,7 @@ namespace WindowsUniversalDebloater
                         ControlTemplate ct = (ControlTemplate)FindResource("styleRbtnRed");
                         item.Template = ct;
                         foundCounter++;
-                        boolFoundIninutilitiesthirdSec = true;
+                        boolFoundInutilitiesthirdSec = true;
                     }
                 }
                 if (boolFoundInBrowsersthirdSec)
@@ -589,7 +589,7 @@ namespace WindowsUniversalDebloater
                     tabItemProToolsThirdParty.BorderBrush = Brushes.Red;
                     tabItemProToolsThirdParty.BorderThickness = new Thickness(1, 1, 1, 1);
                 }
-                if (boolFoundIninutilitiesthirdSec)
+                if (boolFoundInutilitiesthirdSec)
                 {
                     tabItemUtilitiesThirdParty.BorderBrush = Brushes.Red;
                     tabItemUtilitiesThirdParty.BorderThickness = new Thickness(1, 1, 1, 1);
@@ -673,10 +673,10 @@ namespace WindowsUniversalDebloater
             {
                 // Each menu item's DataContext must be a WDAccessibilityScale; any other type
                 // makes the cast throw.
-                WDAccessibilityScale aig = ((WDAccessibilityScale)item.DataContext);
+                WDAccessibilityScale scale = ((WDAccessibilityScale)item.DataContext);
                 // Headers are compared as exact strings, so "125" and "125.0" do not match. If
                 // several items share a header, all of them are coloured.
-                if (aig.Header == sScaleSelected)
+                if (scale.Header == sScaleSelected)
                 {
                     item.Foreground = Brushes.White;
                     item.Background = colorPurple;

@@ -463,7 +463,7 @@ namespace WindowsUniversalDebloater
                 ezdscriptscrollbarstbk.Text = sezdscriptscrollbarstbk;
                 ezdreadbtn.Content = sezdreadbtn;
                 ezdeditbtn.Content = sezdeditbtn;
-                ezdtunscriptbtn.Content = sezdrunscriptbtn;
+                ezdrunscriptbtn.Content = sezdrunscriptbtn;
                 ezdoutputtbk.Text = sezdoutputtbk;
                 ezdclearbtn.Content = sezdclearbtn;
             }
@@ -511,7 +511,7 @@ namespace WindowsUniversalDebloater
 
             advanceddebloatertbk.Text = sadvanceddebloatertbk;
             adddesktoppresetbtn.Content = sadddesktoppresetbtn;
-            addlaptopresetbtn.Content = saddlaptoppresetbtn;
+            addlaptoppresetbtn.Content = saddlaptoppresetbtn;
             addminimalpresetbtn.Content = saddminimalpresetbtn;
             addvmpresetbtn.Content = saddvmpresetbtn;
             addseescriptbtn.Content = saddseescriptbtn;

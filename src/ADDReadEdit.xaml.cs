@@ -85,7 +85,7 @@ namespace WindowsUniversalDebloater
         {
             InitializeComponent();
             this.functionNameReadEdit = functionName;
-            this.stwopartname = btn.Uid.ToString();
+            this.stwopartname = btn.Uid;
             Title = srereadedittitle + " " + this.functionNameReadEdit;
   
             this.tboxReadEdit.IsReadOnly = true;
@@ -151,7 +151,7 @@ namespace WindowsUniversalDebloater
                 cbox = kvp.Key;
                 sCboxValue = kvp.Value;
 
-                if (cbox.Uid.ToString().Trim() == stwopartname.Trim())
+                if (cbox.Uid.Trim() == stwopartname.Trim())
                 {
                     cboxSelected = cbox;
                     stringPowerShellScript = sCboxValue;
@@ -261,8 +261,7 @@ namespace WindowsUniversalDebloater
             //English Tooltips
             if (CheckFileExists(this.englishToolTipsPathAndFilename))
             {
-                string sResult = "";
-                sResult = MainWindow.ReadAllTextEndingInNewLine(englishToolTipsPathAndFilename);
+                string sResult = MainWindow.ReadAllTextEndingInNewLine(englishToolTipsPathAndFilename);
 
                 try
                 {
@@ -335,8 +334,7 @@ namespace WindowsUniversalDebloater
             //Translation Tooltips
             if (CheckFileExists(currentTranslatedToolTipsPathAndFilename) && MainWindow.osLang != "en")
             {
-                string sResult = "";
-                sResult = MainWindow.ReadAllTextEndingInNewLine(currentTranslatedToolTipsPathAndFilename);
+                string sResult = MainWindow.ReadAllTextEndingInNewLine(currentTranslatedToolTipsPathAndFilename);
 
                 try
                 {
@@ -409,8 +407,7 @@ namespace WindowsUniversalDebloater
             //English Checkbox Names
             if (CheckFileExists(englishCheckboxNamesPathAndFilename))
             {
-                string sResult = "";
-                sResult = MainWindow.ReadAllTextEndingInNewLine(englishCheckboxNamesPathAndFilename);
+                string sResult = MainWindow.ReadAllTextEndingInNewLine(englishCheckboxNamesPathAndFilename);
 
                 try
                 {
@@ -480,8 +477,7 @@ namespace WindowsUniversalDebloater
             //Translation Checkbox Content
             if (CheckFileExists(currentTranslatedCheckboxNamesPathAndFilename) && MainWindow.osLang != "en")
             {
-                string sResult = "";
-                sResult = MainWindow.ReadAllTextEndingInNewLine(currentTranslatedCheckboxNamesPathAndFilename);
+                string sResult = MainWindow.ReadAllTextEndingInNewLine(currentTranslatedCheckboxNamesPathAndFilename);
 
                 try
                 {
@@ -549,16 +545,7 @@ namespace WindowsUniversalDebloater
         /// </summary>
         public bool CheckFileExists(string strFileName)
         {
-            bool boolValue = false;
-            if (System.IO.File.Exists(strFileName))
-            {
-                boolValue = true;
-            }
-            else
-            {
-                boolValue = false;
-            }
-            return boolValue;
+            return System.IO.File.Exists(strFileName);
         }
 
         /// <summary>
@@ -575,7 +562,7 @@ namespace WindowsUniversalDebloater
         /// </summary>
         private string RemoveEmptyLines(String sb)
         {
-            while (sb.ToString().Contains(Environment.NewLine + Environment.NewLine + Environment.NewLine))
+            while (sb.Contains(Environment.NewLine + Environment.NewLine + Environment.NewLine))
             {
                 sb = sb.Replace(Environment.NewLine + Environment.NewLine + Environment.NewLine, Environment.NewLine);
             }

@@ -192,7 +192,7 @@ namespace WindowsUniversalDebloater
             // run of three is left. A run of 3 becomes 1, 4 becomes 2, 5 becomes 3 and then 1, and
             // 6 becomes 2. Only Environment.NewLine ("\r\n" on Windows) is matched, so a bare "\n"
             // is left alone.
-            while (sb.ToString().Contains(Environment.NewLine + Environment.NewLine +
+            while (sb.Contains(Environment.NewLine + Environment.NewLine +
                     Environment.NewLine))
             {
                 sb = sb.Replace((Environment.NewLine + Environment.NewLine + Environment.NewLine),
@@ -294,8 +294,7 @@ namespace WindowsUniversalDebloater
             // Only load the ToolTips if the file exists.
             if (CheckFileExists(englishToolTipsPathAndFilename))
             {
-                string extractedToolTips = "";
-                extractedToolTips = MainWindow.ReadAllTextEndingInNewLine(englishToolTipsPathAndFilename);
+                string extractedToolTips = MainWindow.ReadAllTextEndingInNewLine(englishToolTipsPathAndFilename);
 
                 try
                 {
@@ -388,8 +387,7 @@ namespace WindowsUniversalDebloater
             // Only load the ToolTips if the file exists.
             if (CheckFileExists(currentTranslatedToolTipsPathAndFilename) && MainWindow.osLang != "en")
             {
-                string extractedToolTips = "";
-                extractedToolTips = MainWindow.ReadAllTextEndingInNewLine(currentTranslatedToolTipsPathAndFilename);
+                string extractedToolTips = MainWindow.ReadAllTextEndingInNewLine(currentTranslatedToolTipsPathAndFilename);
 
                 try
                 {
@@ -466,8 +464,7 @@ namespace WindowsUniversalDebloater
             if (CheckFileExists(functionsFileName))
             {
                 // Create a string to hold the entire functions holder script file's text for future use.
-                string allTextFromFile = "";
-                allTextFromFile = File.ReadAllText(functionsFileName);
+                string allTextFromFile = File.ReadAllText(functionsFileName);
                 // The block runs from the last '#' before the first occurrence of the full
                 // function name to the last '}' before the next "Function" after it, with that '}'
                 // included. With '#' at 100 and that '}' at 480, top is 0..99, the block is
@@ -535,8 +532,7 @@ namespace WindowsUniversalDebloater
             // Only load the Button Contents if the file exists.
             if (CheckFileExists(englishRadioButtonNamesPathAndFilename))
             {
-                string extractedButtonContents = "";
-                extractedButtonContents = MainWindow.ReadAllTextEndingInNewLine(englishRadioButtonNamesPathAndFilename);
+                string extractedButtonContents = MainWindow.ReadAllTextEndingInNewLine(englishRadioButtonNamesPathAndFilename);
 
                 try
                 {
@@ -619,8 +615,7 @@ namespace WindowsUniversalDebloater
             // Only load the Button Contents if the file exists.
             if (CheckFileExists(currentTranslatedRadioButtonNamesPathAndFilename) && MainWindow.osLang != "en")
             {
-                string extractedButtonContents = "";
-                extractedButtonContents = MainWindow.ReadAllTextEndingInNewLine(currentTranslatedRadioButtonNamesPathAndFilename);
+                string extractedButtonContents = MainWindow.ReadAllTextEndingInNewLine(currentTranslatedRadioButtonNamesPathAndFilename);
 
                 try
                 {
@@ -695,18 +690,9 @@ namespace WindowsUniversalDebloater
         // This code returns whether a file exists or not.
         public bool CheckFileExists(string strFileName)
         {
-            bool tfFileExistsOrNot;
             // File.Exists returns false instead of throwing for null, empty, invalid or
             // inaccessible paths, so each caller shows its not-exist message.
-            if (File.Exists(strFileName))
-            {
-                tfFileExistsOrNot = true;
-            }
-            else
-            {
-                tfFileExistsOrNot = false;
-            }
-            return tfFileExistsOrNot;
+            return File.Exists(strFileName);
         }
 
         // This code runs when the READ/EDIT window is closed.

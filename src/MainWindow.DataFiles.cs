@@ -207,13 +207,13 @@ namespace WindowsUniversalDebloater
 				{
 					if (listRbtns[i].Name != null)
 					{
-						if (listRbtns[i].Name.ToString() != "" & listRbtns[i].Name.ToString() != "LeaveAlone" & listRbtns[i].Name.ToString() != "None")
+						if (listRbtns[i].Name != "" & listRbtns[i].Name != "LeaveAlone" & listRbtns[i].Name != "None")
 						{
 							// Environment.NewLine is "\r\n" on Windows. The reader removes both
 							// characters, so the line breaks do not affect parsing.
 							returnOutString += "\t";
 							returnOutString += "\"";
-							returnOutString += listRbtns[i].Name.ToString();
+							returnOutString += listRbtns[i].Name;
 							returnOutString += "\"";
 							returnOutString += ",";
 							returnOutString += Environment.NewLine;
@@ -264,7 +264,7 @@ namespace WindowsUniversalDebloater
 					// is selected. Only the output tab gets its own message.
 					if (Tabs2.SelectedItem is TabItem innerTab)
 					{
-						String innerTabName = innerTab.Name.ToString();
+						String innerTabName = innerTab.Name;
 						if (innerTabName == "outputtabitem")
 						{
 							OutputStatusBarMessage("", "sftdoutputmessage");
@@ -320,7 +320,7 @@ namespace WindowsUniversalDebloater
 			// Drops the first three characters of the button name and keeps the rest as the
 			// function name. Example: "xyzFoo" gives "Foo". Button names must be at least three
 			// characters long.
-			String buttonFunctionText = btn.Name.ToString().Substring(3);
+			String buttonFunctionText = btn.Name.Substring(3);
 
 			functionNameReadEdit = "Function " + buttonFunctionText;
 

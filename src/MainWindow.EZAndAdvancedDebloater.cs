@@ -415,8 +415,7 @@ namespace WindowsUniversalDebloater
             // "<#name#>".
             functionString = "<#" + functionString + "#>";
 
-            string returnScript = "";
-            returnScript = EZDFindFunctionReturnScript(functionString);
+            string returnScript = EZDFindFunctionReturnScript(functionString);
             globalEZDScriptHolder = returnScript;
 
             ezdTboxInput.Clear();
@@ -439,9 +438,7 @@ namespace WindowsUniversalDebloater
         {
             Button clickedButton = (Button)sender;
             // The button's Name, not its Tag, is the function name.
-            string stringTag = clickedButton.Name.ToString();
-
-            string functionString = stringTag;
+            string functionString = clickedButton.Name;
 
             EZDFillTextboxInputAndStatusBarMessage(functionString);
         }
@@ -485,7 +482,7 @@ namespace WindowsUniversalDebloater
                     foreach (KeyValuePair<string, List<string>> keyValuePair in dictStringListStringEZDScript)
                     {
                         headerFunction = "";
-                        headerFunction += keyValuePair.Key.ToString();
+                        headerFunction += keyValuePair.Key;
 
                         foreach (string stringInValue in keyValuePair.Value)
                         {
@@ -533,8 +530,6 @@ namespace WindowsUniversalDebloater
         public void EZDCreateDictScriptToRun(string functionHolder)
         {
             List<string> listScript = new List<string>();
-            List<string> listKeysValues = new List<string>();
-            List<string> listBoolKeyValue = new List<string>();
             string boolString = "";
 
             listScript = functionHolder.Split(new string[] { "\n" }, StringSplitOptions.None).ToList();
@@ -584,9 +579,7 @@ namespace WindowsUniversalDebloater
             for (int i = 0; i < boolString.Length; i++)
             {
                 var item = boolString[i];
-                char zero = char.Parse("0");
-
-                if (item == zero)
+                if (item == '0')
                 {
                     stringToAdd = listItem[i];
                     // The starting list is reused only while nothing has been stored. Action lines
@@ -669,8 +662,7 @@ namespace WindowsUniversalDebloater
 
         public void ADDSeeScript_Click(object sender, RoutedEventArgs e)
         {
-            string stringInputScript = "";
-            stringInputScript = ADDReturnCreatedScriptFromSelections();
+            string stringInputScript = ADDReturnCreatedScriptFromSelections();
             // An empty or null script means nothing is selected.
             if (stringInputScript == "" | stringInputScript == null)
             {
@@ -690,8 +682,7 @@ namespace WindowsUniversalDebloater
         {
             string stringOutput = "";
             string functionString = "<#undoessentialtweaks#>";
-            string functionScript = "";
-            functionScript = ADDFindFunctionReturnScript(functionString);
+            string functionScript = ADDFindFunctionReturnScript(functionString);
 
             try
             {
@@ -934,8 +925,6 @@ namespace WindowsUniversalDebloater
         public void ADDCreateDict()
         {
             List<string> listScript = new List<string>();
-            List<string> listKeysValues = new List<string>();
-            List<string> listBoolKeyValue = new List<string>();
             string boolString = "";
 
             listScript = scriptADD.Split(new string[] { "\n" }, StringSplitOptions.None).ToList();
@@ -974,9 +963,7 @@ namespace WindowsUniversalDebloater
             for (int i = 0; i < boolString.Length; i++)
             {
                 var item = boolString[i];
-                char zero = char.Parse("0");
-
-                if (item == zero)
+                if (item == '0')
                 {
                     stringToAdd = listItem[i];
                     if (dictStringListStringADDScript.Count > 0)
@@ -1027,7 +1014,7 @@ namespace WindowsUniversalDebloater
         {
             Button clickedButton = sender as Button;
             // These buttons are identified by Name rather than Tag.
-            functionNameReadEdit = clickedButton.Name.ToString();
+            functionNameReadEdit = clickedButton.Name;
             if (functionNameReadEdit != "LeaveAlone" & functionNameReadEdit != "None")
             {
                 EZDReadEdit EZDReadEditWindow = new EZDReadEdit(functionNameReadEdit, clickedButton)
@@ -1060,7 +1047,7 @@ namespace WindowsUniversalDebloater
                     FontSize = 9,
                     Width = 21,
                     Height = 21,
-                    Uid = boxAndScript.Key.Name.ToString(),
+                    Uid = boxAndScript.Key.Name,
                     Tag = stringFunctionName
                 };
 

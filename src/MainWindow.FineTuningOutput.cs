@@ -26,8 +26,6 @@ namespace WindowsUniversalDebloater
                 "InstallFTTProgs"
             };
 
-            var missingTweaks = new List<string>();
-            
             // functions file is opened later since the functions are appended at the end of the file
             string stringOutput = "";
             // This opens the PowerShell array that the ")" after the comma removal closes.
@@ -439,11 +437,11 @@ namespace WindowsUniversalDebloater
             {
                 // The ContainsKey guard keeps the indexer below from throwing KeyNotFoundException
                 // for buttons without a description.
-                if (dictToolTips.ContainsKey(rbt.Name.ToString()))
+                if (dictToolTips.ContainsKey(rbt.Name))
                 {
                     var toolTip = new ToolTip
                     {
-                        Content = rbt.Name.ToString() + ": " + dictToolTips[rbt.Name.ToString()]
+                        Content = rbt.Name + ": " + dictToolTips[rbt.Name]
                     };
 
                     rbt.ToolTip = "";
@@ -453,7 +451,7 @@ namespace WindowsUniversalDebloater
                 {
                     var toolTip = new ToolTip
                     {
-                        Content = rbt.Name.ToString()
+                        Content = rbt.Name
                     };
 
                     rbt.ToolTip = "";

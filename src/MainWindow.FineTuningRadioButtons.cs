@@ -211,8 +211,7 @@ namespace WindowsUniversalDebloater
                         rbtn.Checked += Rbtn_Checked;
                         rbtn.Click += Rbtn_Clicked;
 
-                        var myValue = false;
-                        rbtn.DataContext = myValue;
+                        rbtn.DataContext = false;
 
                         System.Windows.Controls.ControlTemplate myControlTemplate;
                         // The item's position in the row picks its look: positions 1 and 3 use the
@@ -222,19 +221,19 @@ namespace WindowsUniversalDebloater
                         {
                             myControlTemplate = (System.Windows.Controls.ControlTemplate)FindResource("styleRbtnLightModeSkyBlue");
                             rbtn.Template = myControlTemplate;
-                            rbtn.Tag = "rb" + rbtn.Name.ToString() + "1";
+                            rbtn.Tag = "rb" + rbtn.Name + "1";
                         }
                         else if (i == 2)
                         {
                             myControlTemplate = (System.Windows.Controls.ControlTemplate)FindResource("styleRbtnLightModePowderBlue");
                             rbtn.Template = myControlTemplate;
-                            rbtn.Tag = "rb" + rbtn.Name.ToString() + "2";
+                            rbtn.Tag = "rb" + rbtn.Name + "2";
                         }
                         else 
                         {
                             myControlTemplate = (System.Windows.Controls.ControlTemplate)FindResource("styleRbtnLightModeSkyBlue");
                             rbtn.Template = myControlTemplate;
-                            rbtn.Tag = "rb" + rbtn.Name.ToString() + "3";
+                            rbtn.Tag = "rb" + rbtn.Name + "3";
                         }
 
                         listRbtnsFTD.Add(rbtn);
@@ -292,8 +291,7 @@ namespace WindowsUniversalDebloater
                         rbtn.Uid = sectionListString[count];
                         rbtn.Checked += Rbtn_Checked;
                         rbtn.Click += Rbtn_Clicked;
-                        var myValue = false;
-                        rbtn.DataContext = myValue;
+                        rbtn.DataContext = false;
 
                         // The button name uses only the text before the first space, so "Foo Bar"
                         // gives "btnFoo". Text without a space is used whole.
@@ -317,19 +315,19 @@ namespace WindowsUniversalDebloater
                         {
                             myControlTemplate = (System.Windows.Controls.ControlTemplate)FindResource("styleRbtnLightModeSkyBlue");
                             rbtn.Template = myControlTemplate;
-                            rbtn.Tag = "rb" + rbtn.Name.ToString() + "1";
+                            rbtn.Tag = "rb" + rbtn.Name + "1";
                         }
                         else if (i == 2)
                         {
                             myControlTemplate = (System.Windows.Controls.ControlTemplate)FindResource("styleRbtnLightModePowderBlue");
                             rbtn.Template = myControlTemplate;
-                            rbtn.Tag = "rb" + rbtn.Name.ToString() + "2";
+                            rbtn.Tag = "rb" + rbtn.Name + "2";
                         }
                         else
                         {
                             myControlTemplate = (System.Windows.Controls.ControlTemplate)FindResource("styleRbtnLightModeSkyBlue");
                             rbtn.Template = myControlTemplate;
-                            rbtn.Tag = "rb" + rbtn.Name.ToString() + "3";
+                            rbtn.Tag = "rb" + rbtn.Name + "3";
                         }
 
                         listRbtnsFTD.Add(rbtn);
@@ -408,8 +406,7 @@ namespace WindowsUniversalDebloater
 
                         // Each new radio button starts with DataContext set to false, a boxed
                         // bool.
-                        var myValue = false;
-                        rbtn.DataContext = myValue;
+                        rbtn.DataContext = false;
 
                         // The button name uses only the text before the first space, so "Foo Bar"
                         // gives "btnFoo".
@@ -433,13 +430,13 @@ namespace WindowsUniversalDebloater
                         {
                             myControlTemplate = (System.Windows.Controls.ControlTemplate)FindResource("styleRbtnLightModeSkyBlue");
                             rbtn.Template = myControlTemplate;
-                            rbtn.Tag = "rb" + rbtn.Name.ToString() + "1";
+                            rbtn.Tag = "rb" + rbtn.Name + "1";
                         }
                         else
                         {
                             myControlTemplate = (System.Windows.Controls.ControlTemplate)FindResource("styleRbtnLightModePowderBlue");
                             rbtn.Template = myControlTemplate;
-                            rbtn.Tag = "rb" + rbtn.Name.ToString() + "2";
+                            rbtn.Tag = "rb" + rbtn.Name + "2";
                         }
                         listRbtnsFTD.Add(rbtn);
                         myPanel.Children.Add(rbtn);
@@ -509,8 +506,7 @@ namespace WindowsUniversalDebloater
                         rbtn.Checked += Rbtn_Checked;
                         rbtn.Click += Rbtn_Clicked;
 
-                        var myValue = false;
-                        rbtn.DataContext = myValue;
+                        rbtn.DataContext = false;
                         System.Windows.Controls.ControlTemplate myControlTemplate;
                         // The left item is sky blue and the right one powder blue. The Tag ends in
                         // 1 or 2 to match.
@@ -518,13 +514,13 @@ namespace WindowsUniversalDebloater
                         {
                             myControlTemplate = (System.Windows.Controls.ControlTemplate)FindResource("styleRbtnLightModeSkyBlue");
                             rbtn.Template = myControlTemplate;
-                            rbtn.Tag = "rb" + rbtn.Name.ToString() + "1";
+                            rbtn.Tag = "rb" + rbtn.Name + "1";
                         }
                         else
                         {
                             myControlTemplate = (System.Windows.Controls.ControlTemplate)FindResource("styleRbtnLightModePowderBlue");
                             rbtn.Template = myControlTemplate;
-                            rbtn.Tag = "rb" + rbtn.Name.ToString() + "2";
+                            rbtn.Tag = "rb" + rbtn.Name + "2";
                         }
                         listRbtnsFTD.Add(rbtn);
                         myPanel.Children.Add(rbtn);
@@ -689,7 +685,7 @@ namespace WindowsUniversalDebloater
                     {
                         // Writes Uid, not Content. Both were set from the same list string when
                         // the button was built.
-                        myOutput += listRbtns[i].Uid.ToString();
+                        myOutput += listRbtns[i].Uid;
                         myOutput += ",";
                         myOutput += Environment.NewLine;
                     }

@@ -144,7 +144,7 @@ namespace WindowsUniversalDebloater
             foreach (var lang in listWDLanguage)
             {
                 MenuItem menuitem = new MenuItem();
-                menuitem.Header = lang.Name.ToString().Trim();
+                menuitem.Header = lang.Name.Trim();
                 menuitem.Click += new RoutedEventHandler(lang.LanguageFunction);
 
                 languagemenu.Items.Add(menuitem);
@@ -435,9 +435,9 @@ namespace WindowsUniversalDebloater
             // Normal mode sizes from WidthInPixels and HeightInPixels of the current language,
             // edit mode from the ...2 pair. int.Parse throws if the stored value is not
             // whole-number text.
-            Application.Current.MainWindow.Width = int.Parse(currentWDLanguage.WidthInPixels.ToString());
-            grid1.Height = int.Parse(currentWDLanguage.HeightInPixels.ToString());
-            grid1.Width = int.Parse(currentWDLanguage.WidthInPixels.ToString());
+            Application.Current.MainWindow.Width = int.Parse(currentWDLanguage.WidthInPixels);
+            grid1.Height = int.Parse(currentWDLanguage.HeightInPixels);
+            grid1.Width = int.Parse(currentWDLanguage.WidthInPixels);
             // Fixing window size when we have big accessibilityscale
             SetCurrentSSWAccessibilityScaleToPrevious();
             EZDRefreshEZDebloaterTab();
@@ -482,9 +482,9 @@ namespace WindowsUniversalDebloater
 
             #region Final
             TranslateBasedOnOSLang();
-            Application.Current.MainWindow.Width = int.Parse(currentWDLanguage.WidthInPixels2.ToString());
-            grid1.Height = int.Parse(currentWDLanguage.HeightInPixels2.ToString());
-            grid1.Width = int.Parse(currentWDLanguage.WidthInPixels2.ToString());
+            Application.Current.MainWindow.Width = int.Parse(currentWDLanguage.WidthInPixels2);
+            grid1.Height = int.Parse(currentWDLanguage.HeightInPixels2);
+            grid1.Width = int.Parse(currentWDLanguage.WidthInPixels2);
             // Fixing window size when we have big accessibilityscale
             SetCurrentSSWAccessibilityScaleToPrevious();
             EZDRefreshEZDebloaterTab();

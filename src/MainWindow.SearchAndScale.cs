@@ -673,7 +673,7 @@ namespace WindowsUniversalDebloater
             {
                 // Each menu item's DataContext must be a WDAccessibilityScale; any other type
                 // makes the cast throw.
-                WDAccessibilityScale scale = ((WDAccessibilityScale)item.DataContext);
+                WDAccessibilityScale scale = (WDAccessibilityScale)item.DataContext;
                 // Headers are compared as exact strings, so "125" and "125.0" do not match. If
                 // several items share a header, all of them are coloured.
                 if (scale.Header == sScaleSelected)

@@ -59,19 +59,18 @@ namespace WindowsUniversalDebloater
 					// ArgumentOutOfRangeException.
 					chk.Content = str.Substring(str.IndexOf("\"") + 1, (str.IndexOf("\"", str.IndexOf("\"") + 1) - str.IndexOf("\"")) - 4);
 					chk.DataContext = chk.Content;
-					string chkName = "";
-					chkName = ReturnFirstTwoWordsNoSpaceLower(chk.Content.ToString().Trim());
+					string chkName = ReturnFirstTwoWordsNoSpaceLower(chk.Content.ToString().Trim());
 					// WPF validates Name on assignment, so the derived text must be a valid
 					// element name or this line throws.
 					chk.Name = chkName;
 					// chkName is the key here and in dictCboxStringADDScript lookups later. Two
 					// entries whose text gives the same first two words make Add throw
 					// ArgumentException.
-					dictADDWriteOutput.Add(chkName, str.ToString());
+					dictADDWriteOutput.Add(chkName, str);
 					// Uid repeats Name because ADDReturnCreatedScriptFromSelections reads the Uid
 					// back to find the entry in dictADDWriteOutput.
 					chk.Uid = chk.Name;
-					chk.Tag = str.ToString();
+					chk.Tag = str;
 					chk.ToolTip = chk.Content;
 					string strScript = "";
 					foreach (string strInstruction in dictStringListStringADDScript[str])
@@ -111,8 +110,8 @@ namespace WindowsUniversalDebloater
 					// Each checked entry is written as a "<#uid#>" marker line, then its original
 					// key line, then its instructions. The lookup throws KeyNotFoundException if
 					// the Uid has no entry in dictADDWriteOutput.
-					strScript += "<#" + chk.Uid.ToString() + "#>" + "\n";
-					strScript += dictADDWriteOutput[chk.Uid.ToString().Trim()] + "\n";
+					strScript += "<#" + chk.Uid + "#>" + "\n";
+					strScript += dictADDWriteOutput[chk.Uid.Trim()] + "\n";
 					strScript += dictCboxStringADDScript[chk];
 				}
 			}
@@ -629,8 +628,7 @@ namespace WindowsUniversalDebloater
 				// (a,A) and (b,B) and ignores the odd trailing element. When a key repeats, the
 				// first value is kept.
 				string strBtnContent = stringEZDBtnContent.Replace("\n", "").Replace("\r", "");
-				List<string> listBtnContent = new List<string>();
-				listBtnContent = strBtnContent.Split(';').ToList();
+				List<string> listBtnContent = strBtnContent.Split(';').ToList();
 				for (int i = 0; i < listBtnContent.Count() - 1; i += 2)
 				{
 					// These keys are not trimmed, so EZDChangeBtnContentsofBtns matches button
@@ -656,8 +654,7 @@ namespace WindowsUniversalDebloater
 				dictStringStringEZDToolTips = new Dictionary<string, string>();
 				stringEZDToolTips = File.ReadAllText(fileName);
 				string strEZDTts = stringEZDToolTips.Replace("\n", "").Replace("\r", "");
-				List<string> listEZD = new List<string>();
-				listEZD = strEZDTts.Split(';').ToList();
+				List<string> listEZD = strEZDTts.Split(';').ToList();
 				for (int i = 0; i < listEZD.Count() - 1; i += 2)
 				{
 					if (!dictStringStringEZDToolTips.ContainsKey(listEZD[i].Trim()))
@@ -680,15 +677,13 @@ namespace WindowsUniversalDebloater
 			{
 				spEZDColOne.Children.Clear();
 				spEZDColTwo.Children.Clear();
-				string allTxtEZD = "";
-				allTxtEZD = File.ReadAllText(currentButtonsTxtFile);
+				string allTxtEZD = File.ReadAllText(currentButtonsTxtFile);
 				// The buttons file is read in groups of four: left name, left content, right name,
 				// right content. The element count must be a multiple of four, otherwise the i + 1
 				// to i + 3 indexes throw ArgumentOutOfRangeException. A trailing ';' adds one
 				// extra element and breaks this.
 				string strEZD = allTxtEZD.Replace("\n", "").Replace("\r", "");
-				List<string> listEZD = new List<string>();
-				listEZD = strEZD.Split(';').ToList();
+				List<string> listEZD = strEZD.Split(';').ToList();
 				List<string> listEZDLeft = new List<string>();
 				List<string> listEZDRight = new List<string>();
 				for (int i = 0; i < listEZD.Count; i += 4)
@@ -713,8 +708,8 @@ namespace WindowsUniversalDebloater
 						Button btnEZDTemp = new Button();
 						// Name comes straight from the file and must be a valid WPF element name,
 						// or the setter throws.
-						btnEZDTemp.Name = listEZDLeft[(i * 2)].ToString();
-						btnEZDTemp.Content = listEZDLeft[(i * 2) + 1].ToString();
+						btnEZDTemp.Name = listEZDLeft[(i * 2)];
+						btnEZDTemp.Content = listEZDLeft[(i * 2) + 1];
 						btnEZDTemp.Click += EZDButtons_Click;
 						btnEZDTemp.Height = 32;
 						btnEZDTemp.Width = 185;
@@ -733,8 +728,8 @@ namespace WindowsUniversalDebloater
 					{
 						Grid gridEZDTempRight = new Grid();
 						Button btnEZDTemp = new Button();
-						btnEZDTemp.Name = listEZDRight[(i * 2)].ToString();
-						btnEZDTemp.Content = listEZDRight[(i * 2) + 1].ToString();
+						btnEZDTemp.Name = listEZDRight[(i * 2)];
+						btnEZDTemp.Content = listEZDRight[(i * 2) + 1];
 						btnEZDTemp.Click += EZDButtons_Click;
 						btnEZDTemp.Height = 32;
 						btnEZDTemp.Width = 185;
@@ -761,11 +756,9 @@ namespace WindowsUniversalDebloater
 			{
 				// Unlike EZDCreateButtons, this does not clear spEZDColOne and spEZDColTwo. The
 				// refresh methods clear them before calling it.
-				string allTxtEZD = "";
-				allTxtEZD = File.ReadAllText(currentButtonsTxtFile);
+				string allTxtEZD = File.ReadAllText(currentButtonsTxtFile);
 				string strEZD = allTxtEZD.Replace("\n", "").Replace("\r", "");
-				List<string> listEZD = new List<string>();
-				listEZD = strEZD.Split(';').ToList();
+				List<string> listEZD = strEZD.Split(';').ToList();
 				List<string> listEZDLeft = new List<string>();
 				List<string> listEZDRight = new List<string>();
 				for (int i = 0; i < listEZD.Count; i += 4)
@@ -794,15 +787,15 @@ namespace WindowsUniversalDebloater
 						// The RE button shares the main button's Name but is not added to
 						// listBtnsEZD. Translation, tooltips and click-by-name therefore reach
 						// only the main button.
-						btnEZDEditReadButtonLeft.Name = listEZDLeft[(i * 2)].ToString();
+						btnEZDEditReadButtonLeft.Name = listEZDLeft[(i * 2)];
 						btnEZDEditReadButtonLeft.Content = "RE";
 						btnEZDEditReadButtonLeft.Click += EZDReadEditWindow;
 						btnEZDEditReadButtonLeft.Height = 32;
 						btnEZDEditReadButtonLeft.Width = 32;
 						btnEZDEditReadButtonLeft.Margin = new Thickness(0, 0, 3, 0);
 
-						btnEZDTemp.Name = listEZDLeft[(i * 2)].ToString();
-						btnEZDTemp.Content = listEZDLeft[(i * 2) + 1].ToString();
+						btnEZDTemp.Name = listEZDLeft[(i * 2)];
+						btnEZDTemp.Content = listEZDLeft[(i * 2) + 1];
 						btnEZDTemp.Click += EZDButtons_Click;
 						btnEZDTemp.Height = 32;
 						// This width is 145 so that the 32-wide RE button, its 3-pixel margin and
@@ -828,15 +821,15 @@ namespace WindowsUniversalDebloater
 						StackPanel spEZDTempButtons = new StackPanel();
 						spEZDTempButtons.Orientation = Orientation.Horizontal;
 						Button btnEZDEditReadButtonLeft = new Button();
-						btnEZDEditReadButtonLeft.Name = listEZDRight[(i * 2)].ToString();
+						btnEZDEditReadButtonLeft.Name = listEZDRight[(i * 2)];
 						btnEZDEditReadButtonLeft.Content = "RE";
 						btnEZDEditReadButtonLeft.Click += EZDReadEditWindow;
 						btnEZDEditReadButtonLeft.Height = 32;
 						btnEZDEditReadButtonLeft.Width = 32;
 						btnEZDEditReadButtonLeft.Margin = new Thickness(0, 0, 3, 0);
 
-						btnEZDTemp.Name = listEZDRight[(i * 2)].ToString();
-						btnEZDTemp.Content = listEZDRight[(i * 2) + 1].ToString();
+						btnEZDTemp.Name = listEZDRight[(i * 2)];
+						btnEZDTemp.Content = listEZDRight[(i * 2) + 1];
 						btnEZDTemp.Click += EZDButtons_Click;
 						btnEZDTemp.Height = 32;
 						btnEZDTemp.Width = 145;
@@ -864,7 +857,7 @@ namespace WindowsUniversalDebloater
 		{
 			for (int i = 0; i < listBtnsEZD.Count; i++)
 			{
-				string currButtonName = listBtnsEZD[i].Name.ToString().Trim();
+				string currButtonName = listBtnsEZD[i].Name.Trim();
 				if (dictStringStringEZDToolTips.ContainsKey(currButtonName))
 				{
 					// The tooltip is the current Content, then ": ", then the tip. Content "X"
@@ -880,7 +873,7 @@ namespace WindowsUniversalDebloater
 		{
 			for (int i = 0; i < listBtnsEZD.Count; i++)
 			{
-				string currButtonName = listBtnsEZD[i].Name.ToString();
+				string currButtonName = listBtnsEZD[i].Name;
 				if (dictStringStringEZDBtnContent.ContainsKey(currButtonName))
 				{
 					listBtnsEZD[i].Content = dictStringStringEZDBtnContent[currButtonName];
@@ -948,8 +941,7 @@ namespace WindowsUniversalDebloater
 					// key/value pairing.
 					strFTDRbtnContent = strFTDRbtnContent.Replace(str, "");
 				}
-				List<string> listFTDRbtn = new List<string>();
-				listFTDRbtn = strFTDRbtnContent.Split(';').ToList();
+				List<string> listFTDRbtn = strFTDRbtnContent.Split(';').ToList();
 				for (int i = 0; i < listFTDRbtn.Count() - 1; i += 2)
 				{
 					if (!dictStringStringFTDRbtnContent.ContainsKey(listFTDRbtn[i].Trim()))
@@ -968,7 +960,7 @@ namespace WindowsUniversalDebloater
 		{
 			for (int i = 0; i < listRbtnsFTD.Count; i++)
 			{
-				string currRbtnName = listRbtnsFTD[i].Name.ToString();
+				string currRbtnName = listRbtnsFTD[i].Name;
 				// A radio button with no matching key keeps its current Content.
 				if (dictStringStringFTDRbtnContent.ContainsKey(currRbtnName))
 				{
@@ -996,8 +988,7 @@ namespace WindowsUniversalDebloater
 				stringADDChkContent = "";
 				stringADDChkContent = File.ReadAllText(fileName);
 				string strADDChkContent = stringADDChkContent.Replace("\n", "").Replace("\r", "");
-				List<string> listADDChk = new List<string>();
-				listADDChk = strADDChkContent.Split(';').ToList();
+				List<string> listADDChk = strADDChkContent.Split(';').ToList();
 				for (int i = 0; i < listADDChk.Count() - 1; i += 2)
 				{
 					if (!dictStringStringADDChkContent.ContainsKey(listADDChk[i].Trim()))
@@ -1019,7 +1010,7 @@ namespace WindowsUniversalDebloater
 			// this runs. Names with no entry keep their text.
 			for (int i = 0; i < listChksADD.Count; i++)
 			{
-				string currChkName = listChksADD[i].Name.ToString();
+				string currChkName = listChksADD[i].Name;
 				if (dictStringStringADDChkContent.ContainsKey(currChkName))
 				{
 					listChksADD[i].Content = dictStringStringADDChkContent[currChkName];
@@ -1058,8 +1049,7 @@ namespace WindowsUniversalDebloater
 			// Line breaks are removed and the text is split on ';'. A file ending in ';' leaves an
 			// empty last element in the list.
 			string strADD = stringADDToolTips.Replace("\n", "").Replace("\r", "");
-			List<string> listADD = new List<string>();
-			listADD = strADD.Split(';').ToList();
+			List<string> listADD = strADD.Split(';').ToList();
 			listStringADDToolTips = listADD;
 		}
 	}

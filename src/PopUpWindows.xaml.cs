@@ -103,8 +103,7 @@ namespace WindowsUniversalDebloater
             // It does this by taking the name from Assembly , WindowsUniversalDebloater, and then uses a list to show that the 
             // 'U' in universal, and the 'D' in Debloater is uppercase. And other uppercase letters
             string input = System.Reflection.Assembly.GetExecutingAssembly().GetName().Name;
-            List<int> indices = new List<int>();
-            indices = IndicesIsUpper(input);
+            List<int> indices = IndicesIsUpper(input);
             string indicesString = string.Join(",", indices);
             // The  indicesString value will be  > "0,7,16"
 
@@ -220,8 +219,7 @@ namespace WindowsUniversalDebloater
         {
             InitializeComponent();
 
-            var ezdButton = btn;
-            functionNameReadEdit = ezdButton.Name.ToString();
+            functionNameReadEdit = btn.Name;
 
             sFunctionName = functionName;
 
@@ -300,7 +298,7 @@ namespace WindowsUniversalDebloater
         private string RemoveEmptyLines(string sb)
         {
 
-            while (sb.ToString().Contains(Environment.NewLine + Environment.NewLine + Environment.NewLine))
+            while (sb.Contains(Environment.NewLine + Environment.NewLine + Environment.NewLine))
             {
                 sb = sb.Replace(Environment.NewLine + Environment.NewLine + Environment.NewLine, Environment.NewLine);
 
@@ -727,13 +725,7 @@ namespace WindowsUniversalDebloater
         /// </summary>
         public bool CheckFileExists(string strFileName)
         {
-            bool FileExists;
-            if (System.IO.File.Exists(strFileName))
-            { FileExists = true; }
-
-            else
-            { FileExists = false; }
-            return FileExists;
+            return System.IO.File.Exists(strFileName);
         }
 
         /// <summary>

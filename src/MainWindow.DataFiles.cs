@@ -28,9 +28,8 @@ namespace WindowsUniversalDebloater
 				// of these characters or they will never match.
 				string cleanedStringFTDSelect = stringFTDSelect.Replace("\n", "").Replace("\r", "").Replace("\t", "").Replace("\"", "").Replace(" ", "");
 				int Count = 0;
-				// Twenty sections plus the "<#end#>" marker. If a section check is added or
-				// removed below, this must change with it.
-				int noOfCounts = 21;
+				// Every section marker plus "<#end#>", one check below for each.
+				int noOfCounts = listStringFTDSectionComments.Count;
 				//Count=Count+1 for every true below
 				if (cleanedStringFTDSelect.IndexOf(browsersthirdSec.FindString) != -1)
 				{
